@@ -1,0 +1,2 @@
+namespace GoogleMobileAds.Api { public enum Gender { Unknown, Male, Female }
+}

@@ -1,0 +1,2 @@
+namespace GoogleMobileAds.Api { public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
+}
