@@ -58,7 +58,8 @@ public class Saves : MonoBehaviour {
         public int Uploads;
         public int PlayerLevel;
         public int stars;
-        public int Language;
+        // A new save keeps the English the game starts in (code 4), not Chinese (code 0).
+        public int Language = 4;
 
     }
 
