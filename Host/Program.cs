@@ -18,36 +18,44 @@ public static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            line = line.Trim();
-            if (line.Length == 0) continue;
-            int space = line.IndexOf(' ');
-            string command = space < 0 ? line : line.Substring(0, space);
-            string rest = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
-            double seconds;
-            switch (command)
-            {
-                case "tap":
-                    string refused = scene.Tap(rest);
-                    if (refused != null) Console.WriteLine(refused);
-                    break;
-                case "type":
-                    scene.Type(rest);
-                    break;
-                case "wait":
-                    if (double.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) Engine.Wait(seconds);
-                    else Console.WriteLine("wait takes seconds, e.g. wait 1.5");
-                    break;
-                case "pause":
-                    Engine.SendApplicationPause(true);
-                    Engine.SendApplicationPause(false);
-                    break;
-                default:
-                    Console.WriteLine("unknown command: " + command + " (tap NAME, type TEXT, wait SECONDS, pause)");
-                    break;
-            }
-            Engine.Frame();
+            if (line.Trim().Length == 0) continue;
+            string said = Run(scene, line);
+            if (said != null) Console.WriteLine(said);
             Print(Engine.TakeChanges());
         }
+    }
+
+    /// <summary>Carries out one command, then runs one frame; returns what is said instead of a change, if anything.</summary>
+    public static string Run(Scene scene, string line)
+    {
+        line = line.Trim();
+        int space = line.IndexOf(' ');
+        string command = space < 0 ? line : line.Substring(0, space);
+        string rest = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
+        string said = null;
+        double seconds;
+        switch (command)
+        {
+            case "tap":
+                said = scene.Tap(rest);
+                break;
+            case "type":
+                scene.Type(rest);
+                break;
+            case "wait":
+                if (double.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) Engine.Wait(seconds);
+                else said = "wait takes seconds, e.g. wait 1.5";
+                break;
+            case "pause":
+                Engine.SendApplicationPause(true);
+                Engine.SendApplicationPause(false);
+                break;
+            default:
+                said = "unknown command: " + command + " (tap NAME, type TEXT, wait SECONDS, pause)";
+                break;
+        }
+        Engine.Frame();
+        return said;
     }
 
     /// <summary>One line a change; a text that changed several times shows only its last value, where it last changed.</summary>

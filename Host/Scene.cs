@@ -311,8 +311,9 @@ public class Scene
         Btn("StartBt", PanelLevel, Keyboard.OnCLickStartBt, SceneControl.PauseBtChange);
         Btn("ReStartBt", PanelLevel, Keyboard.OnCLickReStart);
         Btn("ContinueBt", SceneControl.PausePanel1P, SceneControl.OnClickContBt1P);
-        Btn("ExitLevelsBt", PanelLevel, Exit.OnClickLevels, Keyboard.OnClickLevels);
-        Btn("ExitMenuBt", PanelLevel, Exit.OnClickMenu, Keyboard.OnClickMenu);
+        // Leaving also refreshes the level buttons, locks and counters from the save (Saves.UnLock).
+        Btn("ExitLevelsBt", PanelLevel, Exit.OnClickLevels, Keyboard.OnClickLevels, Saves.UnLock);
+        Btn("ExitMenuBt", PanelLevel, Exit.OnClickMenu, Keyboard.OnClickMenu, Saves.UnLock);
         GameObject[] stars = new GameObject[3];
         GameObject[] starAnims = new GameObject[3];
         for (int i = 0; i < 3; i++)
@@ -620,7 +621,7 @@ public class Scene
         game.Player2OffPanel = Obj("Player2OffPanel", Panel2P);
         Btn("PauseBt2P", Panel2P, game.PauseBt);
         Btn("ContBt2P", game.PausePanel, game.ContBt);
-        Btn("Back2PBt", game.PausePanel, Exit.OnClickMenu2P);
+        Btn("Back2PBt", promo, Exit.OnClickMenu2P);
         game.Player1ScoreTxt = Txt("Player1ScoreTxt", Panel2P);
         game.Player2ScoreTxt = Txt("Player2ScoreTxt", Panel2P);
         game.TimeScoreP1 = Txt("TimeScoreP1", Panel2P);
