@@ -91,9 +91,10 @@ sealed class Game
         Wait(3);
     }
 
-    /// <summary>Types the number on the keypad and confirms it with two presses of Enter.</summary>
+    /// <summary>Clears what is typed, types the number on the keypad and confirms it with two presses of Enter.</summary>
     public void Answer(int value)
     {
+        while (Text("AnswerText").Length > 0) Tap("BackSpaceBt");
         foreach (char digit in value.ToString(CultureInfo.InvariantCulture)) Tap("Key" + digit);
         Tap("EnterBt");
         Tap("EnterBt");
