@@ -637,6 +637,7 @@ public class Scene
         {
             string name = "AnswerBt" + (i / 4 + 1) + "p" + (i % 4 + 1);
             answerButtons[i] = Btn(name, Panel2P, answers[i]);
+            answerButtons[i].GetComponent<Button>().interactable = false;
             (i < 4 ? Control2P.real_Text_answersP1 : Control2P.real_Text_answersP2)[i % 4] = Txt(name + "Text", answerButtons[i]);
         }
         game.AnswerBt1p1 = answerButtons[0]; game.AnswerBt1p2 = answerButtons[1]; game.AnswerBt1p3 = answerButtons[2]; game.AnswerBt1p4 = answerButtons[3];
