@@ -386,45 +386,34 @@ public class Scene
             level.spritesStatic = Sprs("+", "-", "x", "=", "?");
             level.spritesStaticStory = level.spritesStatic;
         }
-        Board(Level1, board, "", false);
-        Board(Level2, story, "St", true);
-        Level2.string1G = Level1.string1G; Level2.string2G = Level1.string2G; Level2.string3G = Level1.string3G;
-        Level2.string4G = Level1.string4G; Level2.string5G = Level1.string5G;
-        Level2.string1T = Level1.string1T; Level2.string2T = Level1.string2T; Level2.string3T = Level1.string3T;
-        Level2.string4T = Level1.string4T; Level2.string5T = Level1.string5T;
-        Level2.String1MG = Level1.String1MG; Level2.String2MG = Level1.String2MG; Level2.String3MG = Level1.String3MG;
-        Level2.String4MG = Level1.String4MG; Level2.String5MG = Level1.String5MG;
-        Level2.String1SqrG = Level1.String1SqrG; Level2.String2SqrG = Level1.String2SqrG; Level2.String3SqrG = Level1.String3SqrG;
-        Level2.String4SqrG = Level1.String4SqrG; Level2.String5SqrG = Level1.String5SqrG;
-        Level2.string1Gs = Level1.string1Gs; Level2.string2Gs = Level1.string2Gs; Level2.string3Gs = Level1.string3Gs;
-        Level2.string4Gs = Level1.string4Gs; Level2.string5Gs = Level1.string5Gs;
-        Level1.string1GSt = Level2.string1GSt; Level1.string2GSt = Level2.string2GSt; Level1.string3GSt = Level2.string3GSt;
-        Level1.string4GSt = Level2.string4GSt; Level1.string5GSt = Level2.string5GSt;
-        Level1.string1TSt = Level2.string1TSt; Level1.string2TSt = Level2.string2TSt; Level1.string3TSt = Level2.string3TSt;
-        Level1.string4TSt = Level2.string4TSt; Level1.string5TSt = Level2.string5TSt;
-        Level1.String1MGSt = Level2.String1MGSt; Level1.String2MGSt = Level2.String2MGSt; Level1.String3MGSt = Level2.String3MGSt;
-        Level1.String4MGSt = Level2.String4MGSt; Level1.String5MGSt = Level2.String5MGSt;
-        Level1.String1SqrGSt = Level2.String1SqrGSt; Level1.String2SqrGSt = Level2.String2SqrGSt; Level1.String3SqrGSt = Level2.String3SqrGSt;
-        Level1.String4SqrGSt = Level2.String4SqrGSt; Level1.String5SqrGSt = Level2.String5SqrGSt;
+        Rows boardRows = Board(board, "", false);
+        Rows storyRows = Board(story, "St", true);
+        foreach (LevelGenerate level in new[] { Level1, Level2 }) Attach(level, boardRows, storyRows);
+    }
+
+    /// <summary>The objects of five rows of five cells: pictures, flip overlays, marks, squares and numbers.</summary>
+    sealed class Rows
+    {
+        public GameObject[][] Cells = new GameObject[5][], Flips = new GameObject[5][], Marks = new GameObject[5][], Squares = new GameObject[5][];
+        public Text[][] Texts = new Text[5][];
     }
 
     /// <summary>Five rows of five cells on the board (suffix "") or in the story (suffix "St").</summary>
-    void Board(LevelGenerate level, GameObject parent, string suffix, bool story)
+    Rows Board(GameObject parent, string suffix, bool story)
     {
-        GameObject[][] cells = new GameObject[5][], flips = new GameObject[5][], marks = new GameObject[5][], squares = new GameObject[5][];
-        Text[][] texts = new Text[5][];
+        Rows rows = new Rows();
         for (int r = 0; r < 5; r++)
         {
-            cells[r] = new GameObject[5];
-            flips[r] = new GameObject[5];
-            marks[r] = new GameObject[5];
-            squares[r] = new GameObject[5];
-            texts[r] = new Text[5];
+            rows.Cells[r] = new GameObject[5];
+            rows.Flips[r] = new GameObject[5];
+            rows.Marks[r] = new GameObject[5];
+            rows.Squares[r] = new GameObject[5];
+            rows.Texts[r] = new Text[5];
             for (int c = 0; c < 5; c++)
             {
                 if (story)
                 {
-                    cells[r][c] = Img("string" + (r + 1) + "GSt" + (c + 1), parent, "None").gameObject;
+                    rows.Cells[r][c] = Img("string" + (r + 1) + "GSt" + (c + 1), parent, "None").gameObject;
                 }
                 else
                 {
@@ -434,28 +423,30 @@ public class Scene
                     Spin spin = cell.AddComponent<Spin>();
                     spin.Holder = cell;
                     cell.GetComponent<Button>().onClick.AddListener(spin.SpinSprite);
-                    cells[r][c] = cell;
-                    flips[r][c] = Img("string" + (r + 1) + "Gs" + (c + 1), parent, "FlipCorner").gameObject;
-                    flips[r][c].SetActive(false);
+                    rows.Cells[r][c] = cell;
+                    rows.Flips[r][c] = Img("string" + (r + 1) + "Gs" + (c + 1), parent, "FlipCorner").gameObject;
+                    rows.Flips[r][c].SetActive(false);
                 }
-                marks[r][c] = Img("String" + (r + 1) + "MG" + suffix + (c + 1), parent, "NoMark").gameObject;
-                squares[r][c] = Img("String" + (r + 1) + "SqrG" + suffix + (c + 1), parent, "None").gameObject;
-                texts[r][c] = Txt("string" + (r + 1) + "T" + suffix + (c + 1), parent);
+                rows.Marks[r][c] = Img("String" + (r + 1) + "MG" + suffix + (c + 1), parent, "NoMark").gameObject;
+                rows.Squares[r][c] = Img("String" + (r + 1) + "SqrG" + suffix + (c + 1), parent, "None").gameObject;
+                rows.Texts[r][c] = Txt("string" + (r + 1) + "T" + suffix + (c + 1), parent);
             }
         }
-        if (story)
-        {
-            level.string1GSt = cells[0]; level.string2GSt = cells[1]; level.string3GSt = cells[2]; level.string4GSt = cells[3]; level.string5GSt = cells[4];
-            level.string1TSt = texts[0]; level.string2TSt = texts[1]; level.string3TSt = texts[2]; level.string4TSt = texts[3]; level.string5TSt = texts[4];
-            level.String1MGSt = marks[0]; level.String2MGSt = marks[1]; level.String3MGSt = marks[2]; level.String4MGSt = marks[3]; level.String5MGSt = marks[4];
-            level.String1SqrGSt = squares[0]; level.String2SqrGSt = squares[1]; level.String3SqrGSt = squares[2]; level.String4SqrGSt = squares[3]; level.String5SqrGSt = squares[4];
-            return;
-        }
-        level.string1G = cells[0]; level.string2G = cells[1]; level.string3G = cells[2]; level.string4G = cells[3]; level.string5G = cells[4];
-        level.string1Gs = flips[0]; level.string2Gs = flips[1]; level.string3Gs = flips[2]; level.string4Gs = flips[3]; level.string5Gs = flips[4];
-        level.string1T = texts[0]; level.string2T = texts[1]; level.string3T = texts[2]; level.string4T = texts[3]; level.string5T = texts[4];
-        level.String1MG = marks[0]; level.String2MG = marks[1]; level.String3MG = marks[2]; level.String4MG = marks[3]; level.String5MG = marks[4];
-        level.String1SqrG = squares[0]; level.String2SqrG = squares[1]; level.String3SqrG = squares[2]; level.String4SqrG = squares[3]; level.String5SqrG = squares[4];
+        return rows;
+    }
+
+    /// <summary>Every level draws on the one board and story panel.</summary>
+    static void Attach(LevelGenerate level, Rows board, Rows story)
+    {
+        level.string1G = board.Cells[0]; level.string2G = board.Cells[1]; level.string3G = board.Cells[2]; level.string4G = board.Cells[3]; level.string5G = board.Cells[4];
+        level.string1Gs = board.Flips[0]; level.string2Gs = board.Flips[1]; level.string3Gs = board.Flips[2]; level.string4Gs = board.Flips[3]; level.string5Gs = board.Flips[4];
+        level.string1T = board.Texts[0]; level.string2T = board.Texts[1]; level.string3T = board.Texts[2]; level.string4T = board.Texts[3]; level.string5T = board.Texts[4];
+        level.String1MG = board.Marks[0]; level.String2MG = board.Marks[1]; level.String3MG = board.Marks[2]; level.String4MG = board.Marks[3]; level.String5MG = board.Marks[4];
+        level.String1SqrG = board.Squares[0]; level.String2SqrG = board.Squares[1]; level.String3SqrG = board.Squares[2]; level.String4SqrG = board.Squares[3]; level.String5SqrG = board.Squares[4];
+        level.string1GSt = story.Cells[0]; level.string2GSt = story.Cells[1]; level.string3GSt = story.Cells[2]; level.string4GSt = story.Cells[3]; level.string5GSt = story.Cells[4];
+        level.string1TSt = story.Texts[0]; level.string2TSt = story.Texts[1]; level.string3TSt = story.Texts[2]; level.string4TSt = story.Texts[3]; level.string5TSt = story.Texts[4];
+        level.String1MGSt = story.Marks[0]; level.String2MGSt = story.Marks[1]; level.String3MGSt = story.Marks[2]; level.String4MGSt = story.Marks[3]; level.String5MGSt = story.Marks[4];
+        level.String1SqrGSt = story.Squares[0]; level.String2SqrGSt = story.Squares[1]; level.String3SqrGSt = story.Squares[2]; level.String4SqrGSt = story.Squares[3]; level.String5SqrGSt = story.Squares[4];
     }
 
     /// <summary>

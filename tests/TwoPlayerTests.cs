@@ -88,13 +88,16 @@ public class TwoPlayerTests
         AssertWinner(game, 2, 5);
     }
 
-    [Fact]
-    public void TimeModeTieGivesBothTheWinnersCoin()
+    [Theory]
+    [InlineData(1, "Win1", "Win2")]
+    [InlineData(0, "Win1", "Win1")]
+    public void TimeModeHigherScoreWinsAndATieGivesBothTheWinnersCoin(int player1Right, string coin1, string coin2)
     {
         Game game = Start("TimeBt");
+        for (int i = 0; i < player1Right; i++) Right(game, 1);
         game.Wait(60);
-        Assert.Equal("Win1", game.Sprite("WinCoin1p"));
-        Assert.Equal("Win1", game.Sprite("WinCoin2p"));
+        Assert.Equal(coin1, game.Sprite("WinCoin1p"));
+        Assert.Equal(coin2, game.Sprite("WinCoin2p"));
         Assert.Equal(5, game.Save.Followers);
     }
 
