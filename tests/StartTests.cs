@@ -41,6 +41,8 @@ public class StartTests
         game.WatchFollowerVideos(1);
         Game unsaved = game.Restart();
         Assert.Equal(0, unsaved.Save.Followers);
+        Assert.Equal(4, unsaved.Save.Language);
+        Assert.True(unsaved.On("EngM"));
         unsaved.WatchFollowerVideos(2);
         unsaved.Pause();
         Assert.Equal(40, unsaved.Restart().Save.Followers);
