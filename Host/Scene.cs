@@ -16,7 +16,7 @@ public class Scene
     public readonly Dictionary<string, GameObject> Objects = new Dictionary<string, GameObject>();
 
     /// <summary>A button and the lock that covers it while the lock is on.</summary>
-    public readonly Dictionary<GameObject, GameObject> Covers = new Dictionary<GameObject, GameObject>();
+    readonly Dictionary<GameObject, GameObject> covers = new Dictionary<GameObject, GameObject>();
 
     readonly Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();
     Action<string> nameFieldEndEdit;
@@ -90,7 +90,7 @@ public class Scene
         if (!Objects.TryGetValue(name, out target)) return "no object named " + name;
         if (!target.activeInHierarchy) return name + " is off";
         GameObject cover;
-        if (Covers.TryGetValue(target, out cover) && cover.activeInHierarchy) return name + " is covered by " + cover.name;
+        if (covers.TryGetValue(target, out cover) && cover.activeInHierarchy) return name + " is covered by " + cover.name;
         Button button = target.GetComponent<Button>();
         try
         {
@@ -130,7 +130,7 @@ public class Scene
 
         GameObject account = Obj("PanelAccount", PanelLogo);
         Btn("AccountCrossBt", account, SceneControl.OnCLickCrossBt);
-        GameObject nameField = Obj("NameField", account);
+        Obj("NameField", account);
         nameFieldEndEdit = SceneControl.NameChange;
         Txt("FollowersAccount", account, "0");
         Txt("UploadsAccount", account, "0");
@@ -248,7 +248,7 @@ public class Scene
             open.LvInfoHolder = lvInfoHolder;
             open.TextLvInfo = lvInfoText;
             open.MainCamera = MainCamera;
-            Covers[chapter] = chapterLock;
+            covers[chapter] = chapterLock;
             Saves.Chapters[k] = chapterLock;
         }
         for (int i = 0; i < 60; i++)
