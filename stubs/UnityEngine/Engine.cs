@@ -14,7 +14,6 @@ namespace UnityEngine
         /// <summary>Game time that one frame lets pass.</summary>
         public const float Step = 0.02f;
 
-        internal static List<GameObject> objects = new List<GameObject>();
         static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         static List<Coroutine> coroutines = new List<Coroutine>();
@@ -31,7 +30,6 @@ namespace UnityEngine
         /// <summary>Starts an empty scene: the objects made until Load are its inspector-set content.</summary>
         public static void Reset()
         {
-            objects = new List<GameObject>();
             behaviours = new List<MonoBehaviour>();
             started = new HashSet<MonoBehaviour>();
             coroutines = new List<Coroutine>();
@@ -53,18 +51,12 @@ namespace UnityEngine
             }
         }
 
-        public static GameObject Find(string name)
-        {
-            return objects.Find(o => o.name == name);
-        }
-
         /// <summary>One frame: Start for behaviours new since the last one, Update, then the coroutines that are due.</summary>
         public static void Frame()
         {
             frame++;
             Now += Step;
             Time.deltaTime = Step;
-            Time.time = (float)Now;
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
             {
                 if (Running(behaviour) && started.Add(behaviour)) Send(behaviour, "Start");
@@ -171,7 +163,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void Report(Exception e)
+        static void Report(Exception e)
         {
             Console.WriteLine(e.GetType().Name + ": " + e.Message + " (" + FirstFrame(e) + ")");
         }

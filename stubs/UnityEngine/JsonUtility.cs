@@ -25,7 +25,7 @@ namespace UnityEngine
         static FieldInfo[] Fields(Type type)
         {
             return Array.FindAll(type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
-                f => (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && Serialized(f.FieldType));
+                f => (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(NonSerializedAttribute), false) && Serialized(f.FieldType));
         }
 
         static bool Serialized(Type type)

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: the object model (Object, GameObject, Component, Transform,
 // Behaviour, MonoBehaviour) with only the members that the game's scripts and the Host call.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -40,12 +39,9 @@ namespace UnityEngine
         internal GameObject parent;
         bool active = true;
 
-        public GameObject(string name) : this(name, true) { }
-
-        internal GameObject(string name, bool inScene) : base(name)
+        public GameObject(string name) : base(name)
         {
             AddComponent<Transform>();
-            if (inScene) Engine.objects.Add(this);
         }
 
         public Transform transform { get { return GetComponent<Transform>(); } }

@@ -50,7 +50,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
     }
 
     public static class Debug
@@ -78,7 +77,7 @@ namespace UnityEngine
             string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
             bool found = File.Exists(Path.Combine(folder, path))
                 || (Directory.Exists(folder) && Directory.GetFiles(folder, path + ".*").Length > 0);
-            return found ? new GameObject(path, false) : null;
+            return found ? new GameObject(path) : null;
         }
     }
 
