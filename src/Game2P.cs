@@ -87,12 +87,13 @@ public class Game2P : MonoBehaviour {
     InterstitialAd InterAd2P;
 
     /// <summary>
-    /// A new interstitial is created and requested at the end of every match. After a fixed 5.3
-    /// second wait it is shown only if it has finished loading; otherwise it is skipped for that
-    /// match with no retry.
+    /// A new interstitial is created and requested at the end of every match, after the previous
+    /// one is destroyed. After a fixed 5.3 second wait it is shown only if it has finished loading;
+    /// otherwise it is skipped for that match with no retry.
     /// </summary>
     IEnumerator Ad()
         {
+            if (InterAd2P != null) InterAd2P.Destroy();
             InterAd2P = new InterstitialAd(Inter2PId);
             AdRequest request2 = new AdRequest.Builder().Build();
             InterAd2P.LoadAd(request2);

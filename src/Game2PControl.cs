@@ -250,6 +250,7 @@ public class Game2PControl : MonoBehaviour {
         RandomChapterSprites = Random.Range(0, sprites.Length);
 
         RandomID1 = Random.Range(0, (sprites[RandomChapterSprites].images.Length));
+        RandomID2 = Random.Range(0, (sprites[RandomChapterSprites].images.Length));
         // Re-rolls until the two object pictures differ.
         while (RandomID1 == RandomID2)
         {
@@ -719,6 +720,7 @@ public class Game2PControl : MonoBehaviour {
         RandomChapterSprites = Random.Range(0, sprites.Length);
 
         RandomID1 = Random.Range(0, (sprites[RandomChapterSprites].images.Length));
+        RandomID2 = Random.Range(0, (sprites[RandomChapterSprites].images.Length));
         while (RandomID1 == RandomID2)
         {
             RandomID2 = Random.Range(0, (sprites[RandomChapterSprites].images.Length));
@@ -1217,6 +1219,7 @@ public class Game2PControl : MonoBehaviour {
         RandomChapterSprites = Random.Range(0, sprites.Length);
 
         RandomID1 = Random.Range(0, (sprites[RandomChapterSprites].images.Length));
+        RandomID2 = Random.Range(0, (sprites[RandomChapterSprites].images.Length));
         while (RandomID1 == RandomID2)
         {
             RandomID2 = Random.Range(0, (sprites[RandomChapterSprites].images.Length));
@@ -1720,6 +1723,7 @@ public class Game2PControl : MonoBehaviour {
         RandomChapterSprites2P = Random.Range(0, sprites.Length);
 
         RandomID12P = Random.Range(0, (sprites[RandomChapterSprites2P].images.Length));
+        RandomID22P = Random.Range(0, (sprites[RandomChapterSprites2P].images.Length));
         while (RandomID12P == RandomID22P)
         {
             RandomID22P = Random.Range(0, (sprites[RandomChapterSprites2P].images.Length));
@@ -1773,8 +1777,7 @@ public class Game2PControl : MonoBehaviour {
             setObjEq2P[3].addText = Random.Range(1, 10);
             setObjEq2P[4].addText = Random.Range(1, objectNumber22P);
             setObjEq2P[10].addText = Random.Range(1, 69);
-            // Takes the multiplier from setObj rather than setObj2P.
-            setObjEq2P[11].addText = Random.Range(1, objectNumber22P * setObj[11].multiplyer1);
+            setObjEq2P[11].addText = Random.Range(1, objectNumber22P * setObj2P[11].multiplyer1);
             setObjEq2P[12].addText = Random.Range(1, 10);
             setObjEq2P[13].addText = Random.Range(1, 200);
             setObjEq2P[14].addText = Random.Range(1, objectNumber22P * objectNumber22P);

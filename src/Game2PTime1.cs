@@ -93,7 +93,7 @@ public class Game2PTime1 : MonoBehaviour
     public void GenerateSentence()
     {
         bool twoObjectsQuestion;
-        if(UnityEngine.Random.Range(1, 3) == 3){
+        if(UnityEngine.Random.Range(1, 4) == 3){
             twoObjectsQuestion =  true;
         }else{
             twoObjectsQuestion =  false;
@@ -106,9 +106,9 @@ public class Game2PTime1 : MonoBehaviour
                 // Example templates come from 0..13 when hard and 0..7 otherwise. The int Range
                 // max is exclusive.
                 stringIndex1 = UnityEngine.Random.Range(0, 14);
+                stringIndex2 = UnityEngine.Random.Range(0, 14);
 
-                // Rerolls until the two example rows differ. stringIndex2 still holds last round's
-                // value, so the loop runs only when the two collide.
+                // Rerolls until the two example rows differ.
                 while (stringIndex2 == stringIndex1)
                 {
                     stringIndex2 = UnityEngine.Random.Range(0, 14);
@@ -117,6 +117,7 @@ public class Game2PTime1 : MonoBehaviour
             else
             {
                 stringIndex1 = UnityEngine.Random.Range(0, 8);
+                stringIndex2 = UnityEngine.Random.Range(0, 8);
 
                 while (stringIndex2 == stringIndex1)
                 {
@@ -159,14 +160,15 @@ public class Game2PTime1 : MonoBehaviour
 
         for (i = 0; i < setObj.Length; i++)
         {
-            setObj[i].multiplyer1 = UnityEngine.Random.Range(2, 3);
-            setObj[i].multiplyer2 = UnityEngine.Random.Range(2, 3);
+            setObj[i].multiplyer1 = UnityEngine.Random.Range(2, 4);
+            setObj[i].multiplyer2 = UnityEngine.Random.Range(2, 4);
         }
 
         RandomChapterSprites = UnityEngine.Random.Range(0, sprites.Length);
         // The chapter must hold at least two images. Otherwise the loop below can never find a
         // RandomID2 different from RandomID1.
         RandomID1 = UnityEngine.Random.Range(0, sprites[RandomChapterSprites].images.Length);
+        RandomID2 = UnityEngine.Random.Range(0, sprites[RandomChapterSprites].images.Length);
 
         // Keeps the two pictures distinct so the counts for slot 1 and slot 2 are told apart.
         while (RandomID1 == RandomID2)
@@ -442,7 +444,7 @@ public class Game2PTime1 : MonoBehaviour
 
         // This is the slot for the correct answer. The wrong answers below fill the remaining
         // slots in order around it.
-        answerIndex1 = UnityEngine.Random.Range(0, 3);
+        answerIndex1 = UnityEngine.Random.Range(0, 4);
 
         real_Text_answersP1[answerIndex1].text = string.Empty + setObj[stringIndex3].answer;
 

@@ -122,7 +122,7 @@ public class Game2PTime2 : MonoBehaviour
 
     public void GenerateSentence()
     {
-        bool sameGroup = Random.Range(1, 3) == 3;
+        bool sameGroup = Random.Range(1, 4) == 3;
 
         if(sameGroup)
         {
@@ -131,9 +131,9 @@ public class Game2PTime2 : MonoBehaviour
                 // Integer Random.Range excludes its maximum, so hard mode uses templates 0 to 13
                 // and easy mode 0 to 7.
                 stringIndex1 = Random.Range(0, 14);
+                stringIndex2 = Random.Range(0, 14);
 
-                // The second template is kept different from the first. If the value left from the
-                // previous round already differs, no new draw happens.
+                // The second template is redrawn until it differs from the first.
                 while(stringIndex2 == stringIndex1)
                 {
                     stringIndex2 = Random.Range(0, 14);
@@ -142,6 +142,7 @@ public class Game2PTime2 : MonoBehaviour
             else
             {
                 stringIndex1 = Random.Range(0, 8);
+                stringIndex2 = Random.Range(0, 8);
 
                 while(stringIndex2 == stringIndex1)
                 {
@@ -180,14 +181,15 @@ public class Game2PTime2 : MonoBehaviour
 
         for (i = 0; i < setObj.Length; i++)
         {
-            setObj[i].multiplyer1 = Random.Range(2, 3);
-            setObj[i].multiplyer2 = Random.Range(2, 3);
+            setObj[i].multiplyer1 = Random.Range(2, 4);
+            setObj[i].multiplyer2 = Random.Range(2, 4);
         }
 
         // Picks one chapter and then two different pictures from it. The chapter must hold at
         // least two images, or the loop below never ends.
         RandomChapterSprites = Random.Range(0, sprites.Length);
         RandomID1 = Random.Range(0, sprites[RandomChapterSprites].images.Length);
+        RandomID2 = Random.Range(0, sprites[RandomChapterSprites].images.Length);
 
         while (RandomID1 == RandomID2) { RandomID2 = Random.Range(0, sprites[RandomChapterSprites].images.Length); }
 
@@ -453,10 +455,10 @@ public class Game2PTime2 : MonoBehaviour
             ImageComponent.sprite = gameSprites[setObj[stringIndex3].spritesIndex[i]];
         }
 
-        // Random.Range(0, 3) gives a slot from 0 to 2.
-        answerIndex2 = Random.Range(0, 3);
+        // Random.Range(0, 4) gives a slot from 0 to 3.
+        answerIndex2 = Random.Range(0, 4);
 
-        real_Text_answersP2[answerIndex1].text = "" + setObj[stringIndex3].answer;
+        real_Text_answersP2[answerIndex2].text = "" + setObj[stringIndex3].answer;
 
         for (i = 0; i < 5; i++)
         {
@@ -517,17 +519,17 @@ public class Game2PTime2 : MonoBehaviour
             foolansw1 = Random.Range(0, foolAnswers.Length);
         }
 
-        while (foolAnswers[foolansw2] == setObj[stringIndex3].answer && foolansw2 == foolansw1)
+        while (foolAnswers[foolansw2] == setObj[stringIndex3].answer || foolansw2 == foolansw1)
         {
             foolansw2 = Random.Range(0, foolAnswers.Length);
         }
 
-        while (foolAnswers[foolansw3] == setObj[stringIndex3].answer && foolansw3 == foolansw1 && foolansw3 == foolansw2)
+        while (foolAnswers[foolansw3] == setObj[stringIndex3].answer || foolansw3 == foolansw1 || foolansw3 == foolansw2)
         {
             foolansw3 = Random.Range(0, foolAnswers.Length);
         }
 
-        if (answerIndex2 != 0)
+        if (answerIndex2 > 0)
         {
             real_Text_answersP2[0].text = "" + foolAnswers[foolansw1];
         }
@@ -536,7 +538,7 @@ public class Game2PTime2 : MonoBehaviour
             real_Text_answersP2[1].text = "" + foolAnswers[foolansw1];
         }
 
-        if (answerIndex2 != 1)
+        if (answerIndex2 > 1)
         {
             real_Text_answersP2[1].text = "" + foolAnswers[foolansw2];
         }
@@ -545,7 +547,7 @@ public class Game2PTime2 : MonoBehaviour
             real_Text_answersP2[2].text = "" + foolAnswers[foolansw2];
         }
 
-        if (answerIndex2 != 2)
+        if (answerIndex2 > 2)
         {
             real_Text_answersP2[2].text = "" + foolAnswers[foolansw3];
         }

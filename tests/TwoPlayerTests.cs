@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 /// <summary>The split-screen quiz: race, time and sudden death, options, pause, restart and back.</summary>
@@ -267,6 +268,25 @@ public class TwoPlayerTests
             for (int slot = 1; slot <= 4; slot++) shown.Add(game.Text("AnswerBt2p" + slot + "Text"));
             Assert.Equal(expected.ToString(), shown[control.answerIndex2]);
             Assert.Single(shown.FindAll(s => s == expected.ToString()));
+        }
+    }
+
+    /// <summary>A chapter with more pictures than the next one: each round draws both pictures anew from its own chapter.</summary>
+    [Fact]
+    public void PicturesAreDrawnFromEachRoundsChapterWhateverItsSize()
+    {
+        Game game = new Game();
+        Game2PControl control = game.Scene.Control2P;
+        List<Sprite> six = new List<Sprite>(control.sprites[0].images);
+        six.AddRange(control.sprites[1].images);
+        control.sprites[0].images = six.ToArray();
+        for (int i = 0; i < 100; i++)
+        {
+            control.GenerateSentence();
+            control.GenerateSentence1P();
+            control.GenerateSentence2P();
+            Assert.NotEqual(control.gameSprites[1], control.gameSprites[2]);
+            Assert.NotEqual(control.gameSprites2P[1], control.gameSprites2P[2]);
         }
     }
 

@@ -78,6 +78,9 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Console.WriteLine("[ad] interstitial shown");
         }
+
+        /// <summary>Releases the ad: it can no longer be shown.</summary>
+        public void Destroy() { loaded = false; }
     }
 
     public class AdFailedToLoadEventArgs : EventArgs { }
