@@ -221,9 +221,9 @@ public class LevelGenerate : MonoBehaviour
 
     /// <summary>
     /// Resets the three stars and then turns each on only if the save data marks it earned for
-    /// globalLevelNumber. That index must fall inside sv.achiv. A restart listener is added to
-    /// ReStartBt on every call, so calling this more than once on the same object adds duplicate
-    /// listeners. ReStart guards against doing the work twice.
+    /// globalLevelNumber. That index must fall inside sv.achiv. The restart listener is removed
+    /// before it is added to ReStartBt, so each call leaves one of this level's.
+    /// ReStart guards against doing the work twice.
     /// </summary>
     public void LevelStart()
     {
@@ -252,10 +252,8 @@ public class LevelGenerate : MonoBehaviour
             Debug.Log("star3 is on");
             star3.SetActive(true);
         }
-        ReStartBt.onClick.AddListener(() =>
-        {
-            ReStart();
-        });
+        ReStartBt.onClick.RemoveListener(ReStart);
+        ReStartBt.onClick.AddListener(ReStart);
         CanvasMain.GetComponent<Animator>().SetTrigger("BlurON");
     }
 

@@ -468,8 +468,8 @@ public class LevelKeyboardControl : MonoBehaviour
             yield return new WaitForSecondsRealtime(speed);
         }
        
-        // Both outcomes close the story panel, the video background and a raised likes panel
-        // before the canvas animation plays.
+        // Both outcomes close the story panel (its button usable again), the video background and a
+        // raised likes panel before the canvas animation plays.
         if (isWin == true)
         {
             Debug.Log("isStoryOn: " + StoryPanel.GetComponent<StoryControl>().isStoryOn);
@@ -477,6 +477,7 @@ public class LevelKeyboardControl : MonoBehaviour
             {
                 StoryPanel.GetComponent<StoryControl>().start = false;
                 StoryPanel.GetComponent<StoryControl>().isStoryOn = false;
+                StoryPanel.GetComponent<StoryControl>().StoryBt.GetComponent<Button>().interactable = true;
                 StoryPanel.GetComponent<Animator>().SetTrigger("Off");
             }
             if (isVideoKb == true)
@@ -499,6 +500,7 @@ public class LevelKeyboardControl : MonoBehaviour
             {
                 StoryPanel.GetComponent<StoryControl>().start = false;
                 StoryPanel.GetComponent<StoryControl>().isStoryOn = false;
+                StoryPanel.GetComponent<StoryControl>().StoryBt.GetComponent<Button>().interactable = true;
                 StoryPanel.GetComponent<Animator>().SetTrigger("Off");
             }
             if (isVideoKb == true)
@@ -523,6 +525,7 @@ public class LevelKeyboardControl : MonoBehaviour
     /// </summary>
     IEnumerator waitForLoser()
     {
+        if (InterAd != null) InterAd.Destroy();
         InterAd = new InterstitialAd(InterId);
         AdRequest request1 = new AdRequest.Builder().Build();
         InterAd.LoadAd(request1);
@@ -546,6 +549,7 @@ public class LevelKeyboardControl : MonoBehaviour
     /// </summary>
     IEnumerator WinCount()
     {
+        if (InterAd != null) InterAd.Destroy();
         InterAd = new InterstitialAd(InterId);
         AdRequest request1 = new AdRequest.Builder().Build();
         InterAd.LoadAd(request1);
@@ -603,9 +607,9 @@ public class LevelKeyboardControl : MonoBehaviour
             yield return new WaitForSeconds(0.4f);
             star2.SetActive(true);
         }
-        // The star shown here uses 70 percent of the starting likes, e.g. start 500 needs 350
-        // left.
-        if (star3.activeInHierarchy == false && LikesSaveWin >= LikesStart * 0.7)
+        // The star shown here uses the saved rule: half the starting likes, e.g. start 500 needs
+        // 250 left.
+        if (star3.activeInHierarchy == false && LikesSaveWin >= LikesStart / 2)
         {
             star3anim.GetComponent<Animator>().SetTrigger("StarOn");
             yield return new WaitForSeconds(0.4f);

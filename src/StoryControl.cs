@@ -36,13 +36,13 @@ public class StoryControl : MonoBehaviour {
     int storyTimesConst;
 
     /// <summary>
-    /// The button is disabled on every tap. A story shows only while taps remain below storyTimes.
+    /// A story shows only while taps remain below storyTimes; the button is disabled while it shows.
     /// </summary>
     public void OnClickStory(){
-        StoryBt.GetComponent<Button>().interactable = false;
-        isStoryOn = true;
         Debug.Log("StoryTimes: " + storyTimes);
         if (storyTimesTapped < storyTimes){
+            StoryBt.GetComponent<Button>().interactable = false;
+            isStoryOn = true;
             storyTimesTapped++;
 
             Bar.fillAmount = 0;

@@ -47,28 +47,28 @@ public class Test1 : MonoBehaviour {
 	// Use this for initialization
 	void OnEnable () {
 
-        // Random.Range with ints excludes the max, so these draws are 1 to 4. Each do-while
-        // rerolls until the value differs from earlier ones, making str1 to str4 a shuffle of 1 to
-        // 4.
-        str1 = Random.Range(1, 5);
+        // Random.Range with ints excludes the max, so these draws are 1 to 5. Each do-while
+        // rerolls until the value differs from earlier ones, making str1 to str4 four distinct
+        // values of 1 to 5.
+        str1 = Random.Range(1, 6);
         do
         {
-            str2 = Random.Range(1, 5);
+            str2 = Random.Range(1, 6);
         }
         while (str1 == str2);
         do
         {
-            str3 = Random.Range(1, 5);
+            str3 = Random.Range(1, 6);
         }
         while (str3 == str1 || str3 == str2);
         do
         {
-            str4 = Random.Range(1, 5);
+            str4 = Random.Range(1, 6);
         }
         while (str4 == str1 || str4 == str2 || str4 == str3);
 
 
-        // Since 1 to 4 are always taken, only the last branch matches and str5 is always 5.
+        // str5 takes the one value of 1 to 5 that str1 to str4 left.
         if (str1 != 1 && str2 != 1 && str3 != 1 && str4 != 1)
         {
             str5 = 1 ;
@@ -88,25 +88,25 @@ public class Test1 : MonoBehaviour {
 
 
 
-        obj1 = Random.Range(1, 5);
+        obj1 = Random.Range(1, 6);
         do
         {
-            obj2 = Random.Range(1, 5);
+            obj2 = Random.Range(1, 6);
         }
         while (obj1 == obj2);
         do
         {
-            obj3 = Random.Range(1, 5);
+            obj3 = Random.Range(1, 6);
         }
         while (obj3 == obj1 || obj3 == obj2);
         do
         {
-            obj4 = Random.Range(1, 5);
+            obj4 = Random.Range(1, 6);
         }
         while (obj4 == obj1 || obj4 == obj2 || obj4 == obj3);
 
 
-        // As with str5, obj5 always comes out as 5.
+        // As with str5, obj5 takes the value left.
         if (obj1 != 1 && obj2 != 1 && obj3 != 1 && obj4 != 1)
         {
             obj5 = 1;
@@ -144,8 +144,7 @@ public class Test1 : MonoBehaviour {
         pos5 = new Vector2(8, 0);
 
 
-        // Values 1 to 4 pick the four named prefabs, and anything else loads "96". Because obj5 is
-        // always 5, prefab5 always takes that last branch.
+        // Values 1 to 4 pick the four named prefabs, and anything else loads "96".
         if (obj1 == 1){
 			prefab1 = Resources.Load("140");
         }else if (obj1 == 2){

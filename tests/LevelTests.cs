@@ -133,12 +133,13 @@ public class LevelTests
         game.Wait(10);
     }
 
+    /// <summary>The result screen shows the stars that are saved; 200 likes is half of 300 but under 70 percent.</summary>
     [Theory]
-    [InlineData(false, 250, true, true, true)]
-    [InlineData(true, 250, true, false, true)]
-    [InlineData(false, 200, true, true, false)]
-    [InlineData(false, 100, true, true, false)]
-    public void StarsAreSavedForAWinNoMistakeAndHalfTheLikes(bool mistake, int likes, bool star1, bool star2, bool shownStar3)
+    [InlineData(false, 250, true, true)]
+    [InlineData(true, 250, true, false)]
+    [InlineData(false, 200, true, true)]
+    [InlineData(false, 100, true, true)]
+    public void StarsAreSavedForAWinNoMistakeAndHalfTheLikes(bool mistake, int likes, bool star1, bool star2)
     {
         Game game = new Game();
         game.OpenLevel(1);
@@ -152,7 +153,7 @@ public class LevelTests
         Assert.Equal(likes >= 150, game.Save.achiv[1].star3);
         Assert.Equal(star1, game.On("star1"));
         Assert.Equal(star2, game.On("star2"));
-        Assert.Equal(shownStar3, game.On("star3"));
+        Assert.Equal(likes >= 150, game.On("star3"));
     }
 
     [Fact]
@@ -292,6 +293,21 @@ public class LevelTests
         game.Wait(2);
         game.Tap("StoryBt");
         Assert.DoesNotContain("StoryPanel: > Show", game.Changes());
+        Assert.True(game.Interactable("StoryBt"));
+        Assert.False(game.Scene.Story.isStoryOn);
+    }
+
+    [Fact]
+    public void StoryCutOffByTheEndOfTheRoundCanBeSeenAfterARewind()
+    {
+        Game game = PlayLevel2();
+        game.Tap("StoryBt");
+        game.Keyboard.Likes = 10;
+        game.Wait(2);
+        Assert.Contains("CanvasMain: > Loser", game.Changes());
+        game.Tap("RewindBt");
+        game.Tap("StoryBt");
+        Assert.Contains("StoryPanel: > Show", game.Changes());
     }
 
     [Fact]

@@ -56,6 +56,8 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
 
+        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
+
         /// <summary>Runs the listeners in the order they were added.</summary>
         public void Invoke()
         {
