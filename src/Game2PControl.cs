@@ -620,7 +620,7 @@ public class Game2PControl : MonoBehaviour {
         //--Try-Generate-Texts-Answers-- 
         
         answerIndex1 = Random.Range(0, 4);
-        UnityEngine.Debug.Log("answerIndex1 = "+ answerIndex1);
+        Debug.Log("answerIndex1 = "+ answerIndex1);
         real_Text_answersP1[answerIndex1].text = string.Empty + setObj[stringIndex3].answer;
 
         //--Generate-Multiplyer-3(Main)-
@@ -1057,7 +1057,7 @@ public class Game2PControl : MonoBehaviour {
 
         //--Try-Generate-Texts-Answers-- 
         answerIndex2 = Random.Range(0, 4);
-        UnityEngine.Debug.Log("answerIndex2 = " + answerIndex2);
+        Debug.Log("answerIndex2 = " + answerIndex2);
         real_Text_answersP2[answerIndex2].text = string.Empty + setObj[stringIndex3].answer;
 
         //--Generate-Multiplyer-3(Main)-
@@ -1238,8 +1238,8 @@ public class Game2PControl : MonoBehaviour {
             objectNumber2 = Random.Range(1, 11);
         }
 
-        UnityEngine.Debug.Log("1PObjectNumber1 = " + objectNumber1);
-        UnityEngine.Debug.Log("1PObjectNumber2 = " + objectNumber2);
+        Debug.Log("1PObjectNumber1 = " + objectNumber1);
+        Debug.Log("1PObjectNumber2 = " + objectNumber2);
         foolAnswers[0] = objectNumber1;
         foolAnswers[1] = objectNumber2;
         foolAnswers[2] = objectNumber1 + objectNumber2;
@@ -1561,7 +1561,7 @@ public class Game2PControl : MonoBehaviour {
         //--Try-Generate-Texts-Answers-- 
 
         answerIndex1 = Random.Range(0, 4);
-        UnityEngine.Debug.Log("answerIndex1 = " + answerIndex1);
+        Debug.Log("answerIndex1 = " + answerIndex1);
         real_Text_answersP1[answerIndex1].text = string.Empty + setObj[stringIndex3].answer;
 
         //--Generate-Multiplyer-3(Main)-
@@ -1742,8 +1742,8 @@ public class Game2PControl : MonoBehaviour {
             objectNumber22P = Random.Range(1, 11);
         }
 
-        UnityEngine.Debug.Log("2PObjectNumber1 = " + objectNumber12P);
-        UnityEngine.Debug.Log("2PObjectNumber2 = " + objectNumber22P);
+        Debug.Log("2PObjectNumber1 = " + objectNumber12P);
+        Debug.Log("2PObjectNumber2 = " + objectNumber22P);
         foolAnswers2P[0] = objectNumber12P;
         foolAnswers2P[1] = objectNumber22P;
         foolAnswers2P[2] = objectNumber12P + objectNumber22P;
@@ -2068,7 +2068,7 @@ public class Game2PControl : MonoBehaviour {
 
         //--Try-Generate-Texts-Answers-- 
         answerIndex2 = Random.Range(0, 4);
-        UnityEngine.Debug.Log("answerIndex2 = " + answerIndex2);
+        Debug.Log("answerIndex2 = " + answerIndex2);
         // The correct answer is taken from setObj2P, matching player two's numbers.
         real_Text_answersP2[answerIndex2].text = string.Empty + setObj2P[stringIndex32P].answer;
 
@@ -2156,9 +2156,9 @@ public class Game2PControl : MonoBehaviour {
             real_Text_answersP2[1].text = string.Empty + foolAnswers2P[foolansw22P];
             real_Text_answersP2[2].text = string.Empty + foolAnswers2P[foolansw32P];
         }
-        UnityEngine.Debug.Log("FoolAnswer1 = " + foolAnswers2P[foolansw12P]);
-        UnityEngine.Debug.Log("FoolAnswer2 = " + foolAnswers2P[foolansw22P]);
-        UnityEngine.Debug.Log("FoolAnswer3 = " + foolAnswers2P[foolansw32P]);
+        Debug.Log("FoolAnswer1 = " + foolAnswers2P[foolansw12P]);
+        Debug.Log("FoolAnswer2 = " + foolAnswers2P[foolansw22P]);
+        Debug.Log("FoolAnswer3 = " + foolAnswers2P[foolansw32P]);
     }
     //--------------------
 }

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Game2PTime1 : MonoBehaviour
 {
-    [HeaderAttribute("Sprites")]
+    [Header("Sprites")]
     public SpritesCollection[] sprites = new SpritesCollection[5];
 
     /// <summary>
@@ -17,42 +17,42 @@ public class Game2PTime1 : MonoBehaviour
     /// </summary>
     public SetObject[] setObj = new SetObject[40];
 
-    [SpaceAttribute(5)]
-    [HeaderAttribute("GameObjects")]
+    [Space(5)]
+    [Header("GameObjects")]
     public GameObject[] real_objects1 = new GameObject[5];
     public GameObject[] real_objects2 = new GameObject[5];
     public GameObject[] real_objects3 = new GameObject[5];
     public GameObject[] real_objects4 = new GameObject[5];
     public GameObject[] real_objects5 = new GameObject[5];
     public GameObject[] real_objects6 = new GameObject[5];
-    [SpaceAttribute(2)]
+    [Space(2)]
     public GameObject[] real_multiplyers1 = new GameObject[5];
     public GameObject[] real_multiplyers2 = new GameObject[5];
     public GameObject[] real_multiplyers3 = new GameObject[5];
     public GameObject[] real_multiplyers4 = new GameObject[5];
     public GameObject[] real_multiplyers5 = new GameObject[5];
     public GameObject[] real_multiplyers6 = new GameObject[5];
-    [SpaceAttribute(2)]
+    [Space(2)]
     public GameObject[] real_sqr1 = new GameObject[5];
     public GameObject[] real_sqr2 = new GameObject[5];
     public GameObject[] real_sqr3 = new GameObject[5];
     public GameObject[] real_sqr4 = new GameObject[5];
     public GameObject[] real_sqr5 = new GameObject[5];
     public GameObject[] real_sqr6 = new GameObject[5];
-    [SpaceAttribute(2)]
+    [Space(2)]
     public Sprite multiplyer2;
     public Sprite multiplyer3;
     public Sprite sqr;
 
-    [SpaceAttribute(5)]
-    [HeaderAttribute("Texts")]
+    [Space(5)]
+    [Header("Texts")]
     public Text[] real_Text1 = new Text[5];
     public Text[] real_Text2 = new Text[5];
     public Text[] real_Text3 = new Text[5];
     public Text[] real_Text4 = new Text[5];
     public Text[] real_Text5 = new Text[5];
     public Text[] real_Text6 = new Text[5];
-    [SpaceAttribute(1)]
+    [Space(1)]
     public Text[] real_Text_answersP1 = new Text[4];
     public Text[] real_Text_answersP2 = new Text[4];
     /// <summary>
@@ -61,7 +61,7 @@ public class Game2PTime1 : MonoBehaviour
     /// </summary>
     private int[] foolAnswers = new int[10];
 
-    [HeaderAttribute("[0]-[2] must be empty, else: +, -, x, =, ? sprites")]
+    [Header("[0]-[2] must be empty, else: +, -, x, =, ? sprites")]
     public Sprite[] gameSprites = new Sprite[10];
     public Sprite None;
 
@@ -93,7 +93,7 @@ public class Game2PTime1 : MonoBehaviour
     public void GenerateSentence()
     {
         bool twoObjectsQuestion;
-        if(UnityEngine.Random.Range(1, 4) == 3){
+        if(Random.Range(1, 4) == 3){
             twoObjectsQuestion =  true;
         }else{
             twoObjectsQuestion =  false;
@@ -105,23 +105,23 @@ public class Game2PTime1 : MonoBehaviour
             {
                 // Example templates come from 0..13 when hard and 0..7 otherwise. The int Range
                 // max is exclusive.
-                stringIndex1 = UnityEngine.Random.Range(0, 14);
-                stringIndex2 = UnityEngine.Random.Range(0, 14);
+                stringIndex1 = Random.Range(0, 14);
+                stringIndex2 = Random.Range(0, 14);
 
                 // Rerolls until the two example rows differ.
                 while (stringIndex2 == stringIndex1)
                 {
-                    stringIndex2 = UnityEngine.Random.Range(0, 14);
+                    stringIndex2 = Random.Range(0, 14);
                 }
             }
             else
             {
-                stringIndex1 = UnityEngine.Random.Range(0, 8);
-                stringIndex2 = UnityEngine.Random.Range(0, 8);
+                stringIndex1 = Random.Range(0, 8);
+                stringIndex2 = Random.Range(0, 8);
 
                 while (stringIndex2 == stringIndex1)
                 {
-                    stringIndex2 = UnityEngine.Random.Range(0, 8);
+                    stringIndex2 = Random.Range(0, 8);
                 }
             }
         }
@@ -129,51 +129,51 @@ public class Game2PTime1 : MonoBehaviour
         {
             if (GameHard)
             {
-                stringIndex1 = UnityEngine.Random.Range(0, 14);
+                stringIndex1 = Random.Range(0, 14);
             }
             else
             {
-                stringIndex1 = UnityEngine.Random.Range(0, 8);
+                stringIndex1 = Random.Range(0, 8);
             }
 
             if (GameHard)
             {
                 // The second example uses a two-count template: 15..23 when hard, 15..19
                 // otherwise.
-                stringIndex2 = UnityEngine.Random.Range(15, 24);
+                stringIndex2 = Random.Range(15, 24);
             }
             else
             {
-                stringIndex2 = UnityEngine.Random.Range(15, 20);
+                stringIndex2 = Random.Range(15, 20);
             }
         }
 
         if (GameHard)
         {
             // Question templates are 25..36 when hard and 25..32 otherwise.
-            stringIndex3 = UnityEngine.Random.Range(25, 37);
+            stringIndex3 = Random.Range(25, 37);
         }
         else
         {
-            stringIndex3 = UnityEngine.Random.Range(25, 33);
+            stringIndex3 = Random.Range(25, 33);
         }
 
         for (i = 0; i < setObj.Length; i++)
         {
-            setObj[i].multiplyer1 = UnityEngine.Random.Range(2, 4);
-            setObj[i].multiplyer2 = UnityEngine.Random.Range(2, 4);
+            setObj[i].multiplyer1 = Random.Range(2, 4);
+            setObj[i].multiplyer2 = Random.Range(2, 4);
         }
 
-        RandomChapterSprites = UnityEngine.Random.Range(0, sprites.Length);
+        RandomChapterSprites = Random.Range(0, sprites.Length);
         // The chapter must hold at least two images. Otherwise the loop below can never find a
         // RandomID2 different from RandomID1.
-        RandomID1 = UnityEngine.Random.Range(0, sprites[RandomChapterSprites].images.Length);
-        RandomID2 = UnityEngine.Random.Range(0, sprites[RandomChapterSprites].images.Length);
+        RandomID1 = Random.Range(0, sprites[RandomChapterSprites].images.Length);
+        RandomID2 = Random.Range(0, sprites[RandomChapterSprites].images.Length);
 
         // Keeps the two pictures distinct so the counts for slot 1 and slot 2 are told apart.
         while (RandomID1 == RandomID2)
         {
-            RandomID2 = UnityEngine.Random.Range(0, sprites[RandomChapterSprites].images.Length);
+            RandomID2 = Random.Range(0, sprites[RandomChapterSprites].images.Length);
         }
 
         gameSprites[1] = sprites[RandomChapterSprites].images[RandomID1];
@@ -182,40 +182,40 @@ public class Game2PTime1 : MonoBehaviour
         if (GameHard)
         {
             // Counts are 1..18 when hard and 1..9 otherwise.
-            objectNumber1 = UnityEngine.Random.Range(1, 19);
-            objectNumber2 = UnityEngine.Random.Range(1, 19);
+            objectNumber1 = Random.Range(1, 19);
+            objectNumber2 = Random.Range(1, 19);
         }
         else
         {
-            objectNumber1 = UnityEngine.Random.Range(1, 10);
-            objectNumber2 = UnityEngine.Random.Range(1, 10);
+            objectNumber1 = Random.Range(1, 10);
+            objectNumber2 = Random.Range(1, 10);
         }
 
         foolAnswers[0] = objectNumber1;
         foolAnswers[1] = objectNumber2;
         foolAnswers[2] = objectNumber1 + objectNumber2;
-        foolAnswers[3] = objectNumber1 + UnityEngine.Random.Range(1, 20);
-        foolAnswers[4] = objectNumber2 + UnityEngine.Random.Range(1, 20);
+        foolAnswers[3] = objectNumber1 + Random.Range(1, 20);
+        foolAnswers[4] = objectNumber2 + Random.Range(1, 20);
         // Range(0, n) gives 0..n-1. For example, with objectNumber1 = 5, entry 5 is 0..4 and entry
         // 8 is 5..48.
-        foolAnswers[5] = UnityEngine.Random.Range(0, objectNumber1);
-        foolAnswers[6] = UnityEngine.Random.Range(0, objectNumber2);
+        foolAnswers[5] = Random.Range(0, objectNumber1);
+        foolAnswers[6] = Random.Range(0, objectNumber2);
         foolAnswers[7] = 0;
-        foolAnswers[8] = UnityEngine.Random.Range(objectNumber1, 49);
-        foolAnswers[9] = UnityEngine.Random.Range(objectNumber2, 49);
+        foolAnswers[8] = Random.Range(objectNumber1, 49);
+        foolAnswers[9] = Random.Range(objectNumber2, 49);
 
-        setObj[2].addText = UnityEngine.Random.Range(1, 49);
-        setObj[3].addText = UnityEngine.Random.Range(1, 10);
+        setObj[2].addText = Random.Range(1, 49);
+        setObj[3].addText = Random.Range(1, 10);
         // This keeps the subtraction in setObj[4] at zero or above. For example, objectNumber1 = 7
         // gives addText 1..6 and an answer of 1..6.
-        setObj[4].addText = UnityEngine.Random.Range(1, objectNumber1);
-        setObj[10].addText = UnityEngine.Random.Range(1, 69);
-        setObj[11].addText = UnityEngine.Random.Range(1, objectNumber1 * setObj[11].multiplyer1);
-        setObj[12].addText = UnityEngine.Random.Range(1, 10);
-        setObj[13].addText = UnityEngine.Random.Range(1, 599);
+        setObj[4].addText = Random.Range(1, objectNumber1);
+        setObj[10].addText = Random.Range(1, 69);
+        setObj[11].addText = Random.Range(1, objectNumber1 * setObj[11].multiplyer1);
+        setObj[12].addText = Random.Range(1, 10);
+        setObj[13].addText = Random.Range(1, 599);
         // addText stays below the square. For example, objectNumber1 = 4 gives addText 1..15, so
         // answer 14 is 16 - addText and stays at 1 or more.
-        setObj[14].addText = UnityEngine.Random.Range(1, objectNumber1 * objectNumber1);
+        setObj[14].addText = Random.Range(1, objectNumber1 * objectNumber1);
 
         // Order matters: every addText above must be set before the answers that use it.
         setObj[0].answer = objectNumber1 + objectNumber1;
@@ -284,7 +284,7 @@ public class Game2PTime1 : MonoBehaviour
 
         for (i = 0; i < 5; i++)
         {
-            ImageComponent = real_objects1[i].GetComponent<UnityEngine.UI.Image>();
+            ImageComponent = real_objects1[i].GetComponent<Image>();
             ImageComponent.sprite = gameSprites[setObj[stringIndex1].spritesIndex[i]];
         }
         // answerIndex and addTextIndex pick which of the five text slots show the numbers. If both
@@ -295,7 +295,7 @@ public class Game2PTime1 : MonoBehaviour
 
         for (i = 0; i < 5; i++)
         {
-            ImageComponent = real_multiplyers1[i].GetComponent<UnityEngine.UI.Image>();
+            ImageComponent = real_multiplyers1[i].GetComponent<Image>();
 
             // A multiplyerIndex of 1 shows multiplyer1 and 2 shows multiplyer2. A value of 2 shows
             // the multiplyer2 sprite, any other value shows multiplyer3, and every other index
@@ -330,7 +330,7 @@ public class Game2PTime1 : MonoBehaviour
 
         for (i = 0; i < 5; i++)
         {
-            ImageComponent = real_sqr1[i].GetComponent<UnityEngine.UI.Image>();
+            ImageComponent = real_sqr1[i].GetComponent<Image>();
 
             // A true entry in sqrIndex puts the square sprite over that slot; otherwise the slot
             // is cleared.
@@ -357,7 +357,7 @@ public class Game2PTime1 : MonoBehaviour
             // least as long as that array.
             for (i = 0; i < setObj[stringIndex2].spritesIndex.Length; i++)
             {
-                ImageComponent = real_objects2[i].GetComponent<UnityEngine.UI.Image>();
+                ImageComponent = real_objects2[i].GetComponent<Image>();
 
                 ImageComponent.sprite = gameSprites[setObj[stringIndex2].spritesIndex[i]];
             }
@@ -370,7 +370,7 @@ public class Game2PTime1 : MonoBehaviour
         {
             for (i = 0; i < 5; i++)
             {
-                ImageComponent = real_objects2[i].GetComponent<UnityEngine.UI.Image>();
+                ImageComponent = real_objects2[i].GetComponent<Image>();
 
                 ImageComponent.sprite = gameSprites[setObj[stringIndex2].spritesIndex[i]];
             }
@@ -384,7 +384,7 @@ public class Game2PTime1 : MonoBehaviour
 
         for (i = 0; i < 5; i++)
         {
-            ImageComponent = real_multiplyers2[i].GetComponent<UnityEngine.UI.Image>();
+            ImageComponent = real_multiplyers2[i].GetComponent<Image>();
 
             if (setObj[stringIndex2].multiplyerIndex[i] == 1)
             {
@@ -419,7 +419,7 @@ public class Game2PTime1 : MonoBehaviour
 
         for (i = 0; i < 5; i++)
         {
-            ImageComponent = real_sqr2[i].GetComponent<UnityEngine.UI.Image>();
+            ImageComponent = real_sqr2[i].GetComponent<Image>();
 
             if (setObj[stringIndex2].sqrIndex[i])
             {
@@ -434,7 +434,7 @@ public class Game2PTime1 : MonoBehaviour
 
         for (i = 0; i < 5; i++)
         {
-            ImageComponent = real_objects3[i].GetComponent<UnityEngine.UI.Image>();
+            ImageComponent = real_objects3[i].GetComponent<Image>();
 
             // The question row uses the unswapped pictures, matching the first example.
             ImageComponent.sprite = gameSprites[setObj[stringIndex3].spritesIndex[i]];
@@ -444,14 +444,14 @@ public class Game2PTime1 : MonoBehaviour
 
         // This is the slot for the correct answer. The wrong answers below fill the remaining
         // slots in order around it.
-        answerIndex1 = UnityEngine.Random.Range(0, 4);
+        answerIndex1 = Random.Range(0, 4);
 
         real_Text_answersP1[answerIndex1].text = string.Empty + setObj[stringIndex3].answer;
 
 
         for (i = 0; i < 5; i++)
         {
-            ImageComponent = real_multiplyers3[i].GetComponent<UnityEngine.UI.Image>();
+            ImageComponent = real_multiplyers3[i].GetComponent<Image>();
 
             if (setObj[stringIndex3].multiplyerIndex[i] == 1)
             {
@@ -485,7 +485,7 @@ public class Game2PTime1 : MonoBehaviour
 
         for (i = 0; i < 5; i++)
         {
-            ImageComponent = real_sqr3[i].GetComponent<UnityEngine.UI.Image>();
+            ImageComponent = real_sqr3[i].GetComponent<Image>();
 
             if (setObj[stringIndex3].sqrIndex[i])
             {
@@ -501,23 +501,23 @@ public class Game2PTime1 : MonoBehaviour
 
         // The three picks must have distinct indices, but two entries can hold the same value, so
         // equal numbers can still appear.
-        foolansw1 = UnityEngine.Random.Range(0, foolAnswers.Length);
-        foolansw2 = UnityEngine.Random.Range(0, foolAnswers.Length);
-        foolansw3 = UnityEngine.Random.Range(0, foolAnswers.Length);
+        foolansw1 = Random.Range(0, foolAnswers.Length);
+        foolansw2 = Random.Range(0, foolAnswers.Length);
+        foolansw3 = Random.Range(0, foolAnswers.Length);
 
         // Rerolls until the wrong answer differs from the correct one. At least three entries must
         // differ from the answer, otherwise these loops cannot finish.
         while (foolAnswers[foolansw1] == setObj[stringIndex3].answer)
         {
-            foolansw1 = UnityEngine.Random.Range(0, foolAnswers.Length);
+            foolansw1 = Random.Range(0, foolAnswers.Length);
         }
         while (foolAnswers[foolansw2] == setObj[stringIndex3].answer || foolansw2 == foolansw1)
         {
-            foolansw2 = UnityEngine.Random.Range(0, foolAnswers.Length);
+            foolansw2 = Random.Range(0, foolAnswers.Length);
         }
         while (foolAnswers[foolansw3] == setObj[stringIndex3].answer || foolansw3 == foolansw1 || foolansw3 == foolansw2)
         {
-            foolansw3 = UnityEngine.Random.Range(0, foolAnswers.Length);
+            foolansw3 = Random.Range(0, foolAnswers.Length);
         }
 
         // Fills the slots before answerIndex1 first and shifts the rest up by one. For example,

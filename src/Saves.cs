@@ -123,7 +123,7 @@ public class Saves : MonoBehaviour {
 		if (File.Exists(path))
         {
             NotificationHolder.GetComponent<NotificationControl>().isFirstTime = false;
-			sv = JsonUtility.FromJson<Save>(System.IO.File.ReadAllText(path));
+			sv = JsonUtility.FromJson<Save>(File.ReadAllText(path));
 
             GetComponent<SceneControl>().NameChangeStart();
 
@@ -149,7 +149,7 @@ public class Saves : MonoBehaviour {
 
 			// JsonUtility writes null class elements as default instances, so this round trip
 			// turns the nulls into 60 real objects with every flag false.
-			sv = JsonUtility.FromJson<Save>(System.IO.File.ReadAllText(path));
+			sv = JsonUtility.FromJson<Save>(File.ReadAllText(path));
 			Debug.Log("achiv Length: " + sv.achiv.Length);
 
             UnLock();
