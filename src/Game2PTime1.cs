@@ -92,14 +92,14 @@ public class Game2PTime1 : MonoBehaviour
 
     public void GenerateSentence()
     {
-        bool twoObjectsQuestion;
+        bool sameKind;
         if(Random.Range(1, 4) == 3){
-            twoObjectsQuestion =  true;
+            sameKind =  true;
         }else{
-            twoObjectsQuestion =  false;
+            sameKind =  false;
         }
 
-        if (twoObjectsQuestion)
+        if (sameKind)
         {
             if (GameHard)
             {
@@ -345,13 +345,13 @@ public class Game2PTime1 : MonoBehaviour
 
         }
 
-        if (twoObjectsQuestion == true)
+        if (sameKind == true)
         {
             // Swaps pictures 1 and 2 so the second example shows them in the opposite roles. They
             // are swapped back afterwards so the question row uses the original mapping.
-            Sprite TempSprit = gameSprites[1];
+            Sprite spriteComponent = gameSprites[1];
             gameSprites[1] = gameSprites[2];
-            gameSprites[2] = TempSprit;
+            gameSprites[2] = spriteComponent;
 
             // This loop is bounded by spritesIndex.Length, not 5, so real_objects2 must be at
             // least as long as that array.
@@ -362,9 +362,9 @@ public class Game2PTime1 : MonoBehaviour
                 ImageComponent.sprite = gameSprites[setObj[stringIndex2].spritesIndex[i]];
             }
 
-            TempSprit = gameSprites[1];
+            spriteComponent = gameSprites[1];
             gameSprites[1] = gameSprites[2];
-            gameSprites[2] = TempSprit;
+            gameSprites[2] = spriteComponent;
         }
         else
         {

@@ -122,9 +122,9 @@ public class Game2PTime2 : MonoBehaviour
 
     public void GenerateSentence()
     {
-        bool sameGroup = Random.Range(1, 4) == 3;
+        bool sameKind = Random.Range(1, 4) == 3;
 
-        if(sameGroup)
+        if(sameKind)
         {
             if(GameHard)
             {
@@ -373,15 +373,15 @@ public class Game2PTime2 : MonoBehaviour
             }
         }
 
-        if (sameGroup)
+        if (sameKind)
         {
             // Swaps pictures 1 and 2 while filling row 5, so a template shared with row 4 shows
             // the pictures in swapped roles. The second swap restores the order so row 6 uses the
             // original assignment.
-            Sprite fakeSp = gameSprites[1];
+            Sprite spriteComponent = gameSprites[1];
 
             gameSprites[1] = gameSprites[2];
-            gameSprites[2] = fakeSp;
+            gameSprites[2] = spriteComponent;
 
             for (i = 0; i < setObj[stringIndex2].spritesIndex.Length; i++)
             {
@@ -389,10 +389,10 @@ public class Game2PTime2 : MonoBehaviour
                 ImageComponent.sprite = gameSprites[setObj[stringIndex2].spritesIndex[i]];
             }
 
-            fakeSp = gameSprites[1];
+            spriteComponent = gameSprites[1];
 
             gameSprites[1] = gameSprites[2];
-            gameSprites[2] = fakeSp;
+            gameSprites[2] = spriteComponent;
         } else
         {
             for (i = 0; i < 5; i++)
