@@ -24,8 +24,8 @@ public class Game2P : MonoBehaviour {
 	/// Both of these hold the 0..3 position of the last button the player pressed. They are
 	/// compared against answerIndex1 and answerIndex2 on Game2PControl.
 	/// </summary>
-	private int Player1EnterInex;
-	private int Player2EnterInex;
+	private int Player1EnterIndex;
+	private int Player2EnterIndex;
 	private int Player1Score;
 	private int Player2Score;
 	private int MistakesNum1p;
@@ -41,7 +41,7 @@ public class Game2P : MonoBehaviour {
 	/// </summary>
 	private int timeUntilKill;
 	/// <summary>
-	/// Not read or written by the code shown. The time-mode clock is GameTimeChange.
+	/// Never read or written; the time-mode clock is GameTimeChange.
 	/// </summary>
 	private int Timer;
 	/// <summary>
@@ -646,36 +646,36 @@ Panel2PPromoHolder.GetComponent<Animator>().SetTrigger("ReStart");
     /// These handlers record the 0..3 index of the button pressed and then check the answer.
     /// </summary>
     public void OnClickAnswerBt1p1() {
-        Player1EnterInex = 0;
+        Player1EnterIndex = 0;
         CheckPlayer1();
     } 
     public void OnClickAnswerBt1p2() {
-        Player1EnterInex = 1;
+        Player1EnterIndex = 1;
         CheckPlayer1();
     } 
     public void OnClickAnswerBt1p3() {
-        Player1EnterInex = 2;
+        Player1EnterIndex = 2;
         CheckPlayer1();
     } 
     public void OnClickAnswerBt1p4() {
-        Player1EnterInex = 3;
+        Player1EnterIndex = 3;
         CheckPlayer1();
     } 
 
     public void OnClickAnswerBt2p1() {
-        Player2EnterInex = 0;
+        Player2EnterIndex = 0;
         CheckPlayer2();
     } 
     public void OnClickAnswerBt2p2() {
-        Player2EnterInex = 1;
+        Player2EnterIndex = 1;
         CheckPlayer2();
     } 
     public void OnClickAnswerBt2p3() {
-        Player2EnterInex = 2;
+        Player2EnterIndex = 2;
         CheckPlayer2();
     } 
     public void OnClickAnswerBt2p4() {
-        Player2EnterInex = 3;
+        Player2EnterIndex = 3;
         CheckPlayer2();
     } 
 
@@ -703,7 +703,7 @@ Panel2PPromoHolder.GetComponent<Animator>().SetTrigger("ReStart");
          }
 
     	if (GameMode == 1) {
-    		if (Panel2P.GetComponent<Game2PControl>().answerIndex1 == Player1EnterInex) {
+    		if (Panel2P.GetComponent<Game2PControl>().answerIndex1 == Player1EnterIndex) {
     			Player1Score++;
                 Flash1P.GetComponent<Animator>().SetTrigger("RightAnswer");
     			// Equality is checked right after the increment. The score rises by one per
@@ -771,7 +771,7 @@ Panel2PPromoHolder.GetComponent<Animator>().SetTrigger("ReStart");
     	}
 
       	else if (GameMode == 2) {
-      		if (Panel2P.GetComponent<Game2PControl>().answerIndex1 == Player1EnterInex) {
+      		if (Panel2P.GetComponent<Game2PControl>().answerIndex1 == Player1EnterIndex) {
     			Flash1P.GetComponent<Animator>().SetTrigger("RightAnswer");
     			Player1Score++;
     		}
@@ -797,7 +797,7 @@ Panel2PPromoHolder.GetComponent<Animator>().SetTrigger("ReStart");
         	// just sets its flag, and the running countdown coroutine reads that flag.
         	Answer1PExist = true; 
        		if (Answer2PExist == false) {
-       			if (Panel2P.GetComponent<Game2PControl>().answerIndex1 == Player1EnterInex) {
+       			if (Panel2P.GetComponent<Game2PControl>().answerIndex1 == Player1EnterIndex) {
        				Flash1P.GetComponent<Animator>().SetTrigger("RightAnswer");
         			// A correct first answer gives player 2 five seconds to answer the same
         			// puzzle.
@@ -840,7 +840,7 @@ Panel2PPromoHolder.GetComponent<Animator>().SetTrigger("ReStart");
        if (Answer2PExist) {
        		// If player 2 also answered correctly, the round is drawn: a new shared puzzle is
        		// generated and both answered flags are cleared for the next round.
-       		if (Panel2P.GetComponent<Game2PControl>().answerIndex2 == Player2EnterInex) {
+       		if (Panel2P.GetComponent<Game2PControl>().answerIndex2 == Player2EnterIndex) {
                 Flash2P.GetComponent<Animator>().SetTrigger("RightAnswer");
         		Panel2P.GetComponent<Game2PControl>().GenerateSentence();
         		Answer1PExist = false;
@@ -910,7 +910,7 @@ Panel2PPromoHolder.GetComponent<Animator>().SetTrigger("ReStart");
          }
 
     	if (GameMode == 1) {
-    		if (Panel2P.GetComponent<Game2PControl>().answerIndex2 == Player2EnterInex) {
+    		if (Panel2P.GetComponent<Game2PControl>().answerIndex2 == Player2EnterIndex) {
     			Player2Score++;
                 Flash2P.GetComponent<Animator>().SetTrigger("RightAnswer");
     			if (Player2Score == GenNum) {
@@ -974,7 +974,7 @@ Panel2PPromoHolder.GetComponent<Animator>().SetTrigger("ReStart");
     	}
 
       	else if (GameMode == 2) {
-      		if (Panel2P.GetComponent<Game2PControl>().answerIndex2 == Player2EnterInex) {
+      		if (Panel2P.GetComponent<Game2PControl>().answerIndex2 == Player2EnterIndex) {
     			Flash2P.GetComponent<Animator>().SetTrigger("RightAnswer");
     			Player2Score++;
     		}
@@ -996,7 +996,7 @@ Panel2PPromoHolder.GetComponent<Animator>().SetTrigger("ReStart");
         	// As for player 1, only the first answer of a sudden death round is judged here.
         	Answer2PExist = true; 
        		if (Answer1PExist == false) {
-       			if (Panel2P.GetComponent<Game2PControl>().answerIndex2 == Player2EnterInex) {
+       			if (Panel2P.GetComponent<Game2PControl>().answerIndex2 == Player2EnterIndex) {
        				Flash2P.GetComponent<Animator>().SetTrigger("RightAnswer");
         			timeUntilKill = 5;
         			isCoroutineKill2POn = true;
@@ -1033,7 +1033,7 @@ Panel2PPromoHolder.GetComponent<Animator>().SetTrigger("ReStart");
        if (Answer1PExist) {
        		// If player 1 also answered correctly, the round is drawn and a new shared puzzle is
        		// generated.
-       		if (Panel2P.GetComponent<Game2PControl>().answerIndex1 == Player1EnterInex) {
+       		if (Panel2P.GetComponent<Game2PControl>().answerIndex1 == Player1EnterIndex) {
                 Flash1P.GetComponent<Animator>().SetTrigger("RightAnswer");
         		Panel2P.GetComponent<Game2PControl>().GenerateSentence();
         		Answer1PExist = false;
