@@ -404,7 +404,7 @@ public class LevelGenerate : MonoBehaviour
         // current value, so it can only use entries with a lower index; a later one still reads 0.
         // For example, entry 0 random in [1,5) giving 3, entry 1 random in [entry0, 10), and entry
         // 2 = entry0 * entry1.
-        int[] logical_objectsTest = new int[logical_objects.Length];
+        int[] logical_objectsValues = new int[logical_objects.Length];
         for (i = 0; i < logical_objects.Length; i++)
         {
             if (logical_objects[i].isRandom)
@@ -412,7 +412,7 @@ public class LevelGenerate : MonoBehaviour
                 int Min;
                 if (logical_objects[i].isObject1)
                 {
-                    Min = logical_objectsTest[logical_objects[i].Min];
+                    Min = logical_objectsValues[logical_objects[i].Min];
                 }
                 else
                 {
@@ -421,7 +421,7 @@ public class LevelGenerate : MonoBehaviour
                 int Max;
                 if (logical_objects[i].isObject2)
                 {
-                    Max = logical_objectsTest[logical_objects[i].Max];
+                    Max = logical_objectsValues[logical_objects[i].Max];
                 }
                 else
                 {
@@ -430,13 +430,13 @@ public class LevelGenerate : MonoBehaviour
 
                 // The integer overload excludes Max, so Min = 2 and Max = 5 yield 2, 3 or 4. If
                 // Max is not above Min, Unity returns Min instead of failing.
-                logical_objectsTest[i] = Random.Range(Min, Max);
+                logical_objectsValues[i] = Random.Range(Min, Max);
             }
             else
             {
                 if (logical_objects[i].isObject21)
                 {
-                    Number1 = logical_objectsTest[logical_objects[i].Num1];
+                    Number1 = logical_objectsValues[logical_objects[i].Num1];
                 }
                 else
                 {
@@ -444,7 +444,7 @@ public class LevelGenerate : MonoBehaviour
                 }
                 if (logical_objects[i].isObject22)
                 {
-                    Number2 = logical_objectsTest[logical_objects[i].Num2];
+                    Number2 = logical_objectsValues[logical_objects[i].Num2];
                 }
                 else
                 {
@@ -454,34 +454,34 @@ public class LevelGenerate : MonoBehaviour
                 // including an empty string.
                 if (logical_objects[i].acting == "+")
                 {
-                    logical_objectsTest[i] = Number1 + Number2;
+                    logical_objectsValues[i] = Number1 + Number2;
                 }
                 else if (logical_objects[i].acting == "-")
                 {
-                    logical_objectsTest[i] = Number1 - Number2;
+                    logical_objectsValues[i] = Number1 - Number2;
                 }
                 else
                 {
-                    logical_objectsTest[i] = Number1 * Number2;
+                    logical_objectsValues[i] = Number1 * Number2;
                 }
             }
         }
-        for (i = 0; i < logical_objectsTest.Length; i++)
+        for (i = 0; i < logical_objectsValues.Length; i++)
         {
-            Debug.Log("Logical object " + (i + 1) + " = " + logical_objectsTest[i]);
+            Debug.Log("Logical object " + (i + 1) + " = " + logical_objectsValues[i]);
         }
 
         // One slot longer than logical_text. Slot 0 stays 0 and is never displayed, because text
         // ID 0 means "no number" in the row arrays below. Entry i is stored at i+1, so a row text
         // ID n shows the result of logical_text[n-1].
-        int[] logical_textTest = new int[logical_text.Length + 1];
+        int[] logical_textValues = new int[logical_text.Length + 1];
         for (i = 0; i < logical_text.Length; i++)
         {
             int Num1;
             int Num2;
             if (logical_text[i].isObject1)
             {
-                Num1 = logical_objectsTest[logical_text[i].Num1];
+                Num1 = logical_objectsValues[logical_text[i].Num1];
             }
             else
             {
@@ -489,7 +489,7 @@ public class LevelGenerate : MonoBehaviour
             }
             if (logical_text[i].isObject2)
             {
-                Num2 = logical_objectsTest[logical_text[i].Num2];
+                Num2 = logical_objectsValues[logical_text[i].Num2];
             }
             else
             {
@@ -526,25 +526,25 @@ public class LevelGenerate : MonoBehaviour
 
             if (logical_text[i].acting == "+")
             {
-                logical_textTest[i + 1] = Num1 + Num2;
+                logical_textValues[i + 1] = Num1 + Num2;
             }
             else if (logical_text[i].acting == "-")
             {
-                logical_textTest[i + 1] = Num1 - Num2;
+                logical_textValues[i + 1] = Num1 - Num2;
             }
             else if (logical_text[i].acting == "*")
             {
-                logical_textTest[i + 1] = Num1 * Num2;
+                logical_textValues[i + 1] = Num1 * Num2;
             }
             else
             {
-                logical_textTest[i + 1] = Num1;
+                logical_textValues[i + 1] = Num1;
             }
         }
         // The answer is always the last logical_text entry, so that entry must describe the final
         // equation. If logical_text is empty, this reads slot 0, which is 0.
-        num = logical_textTest.Length - 1;
-        answerValue = logical_textTest[num];
+        num = logical_textValues.Length - 1;
+        answerValue = logical_textValues[num];
         Debug.Log("answer value = " + answerValue);
 
         // Fresh arrays on every call, so values from a previous generation never leak into rows
@@ -1482,14 +1482,14 @@ public class LevelGenerate : MonoBehaviour
         #endregion
         #endregion
         #region Расставлем значения на картинки
-        // Text ID 0 leaves the label blank. Any other ID indexes logical_textTest, so it must be
+        // Text ID 0 leaves the label blank. Any other ID indexes logical_textValues, so it must be
         // at most logical_text.Length.
         for (i = 0; i < string1TextNew.Length; i++) //Для инициализации текста
         {
             num = string1TextNew[i];
             if (num != 0)
             {
-                string1T[i].text = string.Empty + logical_textTest[num];
+                string1T[i].text = string.Empty + logical_textValues[num];
             }
             else
             {
@@ -1501,7 +1501,7 @@ public class LevelGenerate : MonoBehaviour
             num = string2TextNew[i];
             if (num != 0)
             {
-                string2T[i].text = string.Empty + logical_textTest[num];
+                string2T[i].text = string.Empty + logical_textValues[num];
             }
             else
             {
@@ -1513,7 +1513,7 @@ public class LevelGenerate : MonoBehaviour
             num = string3TextNew[i];
             if (num != 0)
             {
-                string3T[i].text = string.Empty + logical_textTest[num];
+                string3T[i].text = string.Empty + logical_textValues[num];
             }
             else
             {
@@ -1525,7 +1525,7 @@ public class LevelGenerate : MonoBehaviour
             num = string4TextNew[i];
             if (num != 0)
             {
-                string4T[i].text = string.Empty + logical_textTest[num];
+                string4T[i].text = string.Empty + logical_textValues[num];
             }
             else
             {
@@ -1537,7 +1537,7 @@ public class LevelGenerate : MonoBehaviour
             num = string5TextNew[i];
             if (num != 0)
             {
-                string5T[i].text = string.Empty + logical_textTest[num];
+                string5T[i].text = string.Empty + logical_textValues[num];
             }
             else
             {
@@ -1554,7 +1554,7 @@ public class LevelGenerate : MonoBehaviour
                 num = string1TextSt[i];
                 if (num != 0)
                 {
-                    string1TSt[i].text = string.Empty + logical_textTest[num];
+                    string1TSt[i].text = string.Empty + logical_textValues[num];
                 }
                 else
                 {
@@ -1566,7 +1566,7 @@ public class LevelGenerate : MonoBehaviour
                 num = string2TextSt[i];
                 if (num != 0)
                 {
-                    string2TSt[i].text = string.Empty + logical_textTest[num];
+                    string2TSt[i].text = string.Empty + logical_textValues[num];
                 }
                 else
                 {
@@ -1578,7 +1578,7 @@ public class LevelGenerate : MonoBehaviour
                 num = string3TextSt[i];
                 if (num != 0)
                 {
-                    string3TSt[i].text = string.Empty + logical_textTest[num];
+                    string3TSt[i].text = string.Empty + logical_textValues[num];
                 }
                 else
                 {
@@ -1590,7 +1590,7 @@ public class LevelGenerate : MonoBehaviour
                 num = string4TextSt[i];
                 if (num != 0)
                 {
-                    string4TSt[i].text = string.Empty + logical_textTest[num];
+                    string4TSt[i].text = string.Empty + logical_textValues[num];
                 }
                 else
                 {
@@ -1602,7 +1602,7 @@ public class LevelGenerate : MonoBehaviour
                 num = string5TextSt[i];
                 if (num != 0)
                 {
-                    string5TSt[i].text = string.Empty + logical_textTest[num];
+                    string5TSt[i].text = string.Empty + logical_textValues[num];
                 }
                 else
                 {
@@ -1616,7 +1616,7 @@ public class LevelGenerate : MonoBehaviour
         #endregion
         // Set after the board is built, so the keyboard always compares input against the answer
         // of this generation.
-        LikesPanel.GetComponent<LevelKeyboardControl>().answerValue = logical_textTest[logical_textTest.Length - 1];
+        LikesPanel.GetComponent<LevelKeyboardControl>().answerValue = logical_textValues[logical_textValues.Length - 1];
     }
 
     /// <summary>
