@@ -175,7 +175,7 @@ public class Scene
         Saves.LikesPanel = LikesPanel;
         // Rising follower thresholds: chapter 0 and level 1 are open from the start.
         Saves.ChapterUnlock = new int[] { 0, 250, 15000, 30000, 60000, 100000, 150000, 200000 };
-        for (int i = 0; i < 60; i++)
+        for (int i = 0; i < Saves.LevelButtonsUnLock.Length; i++)
         {
             Saves.LevelButtonsUnLock[i] = i < 20 ? i * 10 : i < 40 ? 250 + (i - 20) * 50 : 15000 + (i - 40) * 500;
         }
@@ -192,7 +192,7 @@ public class Scene
         Language.JapM = Obj("JapM", settings, false);
         Language.ChM = Obj("ChM", settings, false);
         Language.FrM = Obj("FrM", settings, false);
-        for (int i = 0; i < 20; i++)
+        for (int i = 0; i < Language.ObjectsChange.Length; i++)
         {
             Language.ObjectsChange[i] = Img("MenuImage" + (i + 1), PanelInt, "Eng" + (i + 1)).gameObject;
             Language.Ru[i] = Spr("Ru" + (i + 1));
@@ -211,13 +211,13 @@ public class Scene
         Notifications.StopPanel = Obj("StopPanel", CanvasMain, false);
         Notifications.LoadPanel = Obj("LoadPanel", PanelLevel, false);
         Notifications.LikesPanel = LikesPanel;
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < Notifications.NotFirstStart.Length; i++)
         {
             GameObject panel = Anim("FirstStart" + (i + 1), NotificationsHolder, false).gameObject;
             Btn("FirstOK" + (i + 1), panel, Notifications.NotificationOKFirst);
             Notifications.NotFirstStart[i] = panel;
         }
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < Notifications.Notifications.Length; i++)
         {
             Notifications.Notifications[i] = Anim("Notification" + (i + 1), NotificationsHolder, false).gameObject;
         }
@@ -235,7 +235,7 @@ public class Scene
     {
         GameObject lvInfoHolder = Anim("LvInfoHolder", CanvasMain).gameObject;
         Text lvInfoText = Txt("LvInfoText", lvInfoHolder);
-        for (int k = 0; k < 3; k++)
+        for (int k = 0; k < PanelChapter.Length; k++)
         {
             PanelChapter[k] = Obj("PanelChapter" + k, PanelSelectChapter, false);
             GameObject panel = PanelChapter[k];
@@ -251,7 +251,7 @@ public class Scene
             covers[chapter] = chapterLock;
             Saves.Chapters[k] = chapterLock;
         }
-        for (int i = 0; i < 60; i++)
+        for (int i = 0; i < Saves.LevelButtons.Length; i++)
         {
             Saves.LevelButtons[i] = Btn("Level" + (i + 1), PanelChapter[i / 20]);
             Saves.LevelButtons[i].GetComponent<Image>().sprite = Spr("LevelLocked");
@@ -281,7 +281,7 @@ public class Scene
         Keyboard.ButtonEnter.GetComponent<Image>().sprite = Keyboard.EnterSprite;
         UnityAction[] digits = { Keyboard.OnClick0, Keyboard.OnClick1, Keyboard.OnClick2, Keyboard.OnClick3, Keyboard.OnClick4,
             Keyboard.OnClick5, Keyboard.OnClick6, Keyboard.OnClick7, Keyboard.OnClick8, Keyboard.OnClick9 };
-        for (int i = 0; i < 10; i++) Btn("Key" + i, LikesPanel, digits[i]);
+        for (int i = 0; i < digits.Length; i++) Btn("Key" + i, LikesPanel, digits[i]);
         Btn("BackSpaceBt", LikesPanel, Keyboard.OnClickBackSpace);
         Btn("SlideBt", LikesPanel, Keyboard.OnClickSlideUp);
         Keyboard.textAnswer = Txt("AnswerText", LikesPanel);
@@ -316,7 +316,7 @@ public class Scene
         Btn("ExitMenuBt", PanelLevel, Exit.OnClickMenu, Keyboard.OnClickMenu, Saves.UnLock);
         GameObject[] stars = new GameObject[3];
         GameObject[] starAnims = new GameObject[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < stars.Length; i++)
         {
             stars[i] = Img("star" + (i + 1), PanelLevel, "Star").gameObject;
             stars[i].SetActive(false);
@@ -470,8 +470,8 @@ public class Scene
         level.string3 = new[] { 2, 5, 1, 6, 7 };
         level.string1Text = new[] { 0, 0, 0, 0, 1 };
         level.string2Text = new[] { 0, 0, 0, 0, 2 };
-        level.logical_objects = new[] { Random(1, 10), Random(1, 10) };
-        level.logical_text = new[] { Sum(0, "+", 0), Sum(0, "+", 1), Sum(1, "*", 0) };
+        level.logical_objects = new[] { Drawn(1, 10), Drawn(1, 10) };
+        level.logical_text = new[] { Shown(0, "+", 0), Shown(0, "+", 1), Shown(1, "*", 0) };
         level.Nots = new GameObject[0];
         level.Likes = 300;
         level.speed = 1;
@@ -506,12 +506,12 @@ public class Scene
         level.string2Text = new[] { 0, 0, 0, 0, 2 };
         level.string3Text = new[] { 0, 0, 0, 0, 3 };
         level.string3S = new[] { 0, 6, 0, 0, 0 };
-        level.logical_objects = new[] { Random(1, 6), Random(3, 8), new LevelGenerate.LogicalObjects { acting = "+", isObject21 = true, Num1 = 0, isObject22 = true, Num2 = 1 } };
-        LevelGenerate.LogicalText doubled = Sum(0, "+", 1);
+        level.logical_objects = new[] { Drawn(1, 6), Drawn(3, 8), new LevelGenerate.LogicalObjects { acting = "+", isObject21 = true, Num1 = 0, isObject22 = true, Num2 = 1 } };
+        LevelGenerate.LogicalText doubled = Shown(0, "+", 1);
         doubled.isX2 = true;
-        LevelGenerate.LogicalText squared = Sum(1, "-", 0);
+        LevelGenerate.LogicalText squared = Shown(1, "-", 0);
         squared.isSqr = true;
-        level.logical_text = new[] { doubled, squared, Sum(2, "*", 0), Sum(1, "+", 2) };
+        level.logical_text = new[] { doubled, squared, Shown(2, "*", 0), Shown(1, "+", 2) };
         level.Storytime = 5;
         level.Storytimes = 2;
         level.string1St = new[] { 3, 7, 1, 4, 2 };
@@ -527,13 +527,14 @@ public class Scene
         level.mult[1].stringM = new[] { 3, 0, 0, 0, 0 };
     }
 
-    static LevelGenerate.LogicalObjects Random(int min, int max)
+    /// <summary>A hidden number drawn from min to max - 1.</summary>
+    static LevelGenerate.LogicalObjects Drawn(int min, int max)
     {
         return new LevelGenerate.LogicalObjects { isRandom = true, Min = min, Max = max, acting = "" };
     }
 
     /// <summary>A displayed number: hidden number a acting hidden number b.</summary>
-    static LevelGenerate.LogicalText Sum(int a, string acting, int b)
+    static LevelGenerate.LogicalText Shown(int a, string acting, int b)
     {
         return new LevelGenerate.LogicalText { SceneObject = "", Place = "", acting = acting, isObject1 = true, Num1 = a, isObject2 = true, Num2 = b };
     }
@@ -624,7 +625,7 @@ public class Scene
         UnityAction[] answers = { game.OnClickAnswerBt1p1, game.OnClickAnswerBt1p2, game.OnClickAnswerBt1p3, game.OnClickAnswerBt1p4,
             game.OnClickAnswerBt2p1, game.OnClickAnswerBt2p2, game.OnClickAnswerBt2p3, game.OnClickAnswerBt2p4 };
         GameObject[] answerButtons = new GameObject[8];
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < answers.Length; i++)
         {
             string name = "AnswerBt" + (i / 4 + 1) + "p" + (i % 4 + 1);
             answerButtons[i] = Btn(name, Panel2P, answers[i]);
@@ -633,7 +634,7 @@ public class Scene
         }
         game.AnswerBt1p1 = answerButtons[0]; game.AnswerBt1p2 = answerButtons[1]; game.AnswerBt1p3 = answerButtons[2]; game.AnswerBt1p4 = answerButtons[3];
         game.AnswerBt2p1 = answerButtons[4]; game.AnswerBt2p2 = answerButtons[5]; game.AnswerBt2p3 = answerButtons[6]; game.AnswerBt2p4 = answerButtons[7];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < game.ErrorBt1p.Length; i++)
         {
             game.ErrorBt1p[i] = Img("Error1p" + (i + 1), Panel2P, "MistakeGrey").gameObject;
             game.ErrorBt1p[i].AddComponent<Animator>();
@@ -649,7 +650,7 @@ public class Scene
         string[][] sets = {
             new[] { "Apple", "Pear", "Cherry" }, new[] { "Car", "Bus", "Bike" }, new[] { "Cat", "Dog", "Fish" },
             new[] { "Sun", "Moon", "Star" }, new[] { "Ball", "Kite", "Drum" } };
-        for (int i = 0; i < 5; i++) control.sprites[i] = new Game2PControl.SpritesCollection { chapter = "Set" + (i + 1), images = Sprs(sets[i]) };
+        for (int i = 0; i < sets.Length; i++) control.sprites[i] = new Game2PControl.SpritesCollection { chapter = "Set" + (i + 1), images = Sprs(sets[i]) };
         control.gameSprites = Sprs("None", "None", "None", "+", "-", "x", "=", "?", "None", "None");
         control.gameSprites2P = Sprs("None", "None", "None", "+", "-", "x", "=", "?", "None", "None");
         control.multiplyer2 = Spr("x2");
@@ -683,7 +684,7 @@ public class Scene
         control.real_Text4 = texts[3]; control.real_Text5 = texts[4]; control.real_Text6 = texts[5];
         control.setObj = Layouts(false);
         control.setObj2P = Layouts(true);
-        for (int i = 0; i < 40; i++)
+        for (int i = 0; i < control.setObjEq.Length; i++)
         {
             control.setObjEq[i] = new Game2PControl.SetObject();
             control.setObjEq2P[i] = new Game2PControl.SetObject();
@@ -710,7 +711,7 @@ public class Scene
             "1 3 7 6 0|0 0 0 0 0|0 5", "7 3 1 6 0|0 0 0 0 0|0 5", "1 3 2 6 7|S 0 0 0 0|0 0", "2 3 1 6 7|S 0 0 0 0|0 0",
             "2 3 1 6 7|0 0 S 0 0|0 0", "1 3 2 6 7|0 0 S 0 0|0 0" };
         Game2PControl.SetObject[] layouts = new Game2PControl.SetObject[40];
-        for (int i = 0; i < 40; i++)
+        for (int i = 0; i < layouts.Length; i++)
         {
             Game2PControl.SetObject layout = new Game2PControl.SetObject();
             layouts[i] = layout;
