@@ -324,11 +324,11 @@ public class LevelGenerate : MonoBehaviour
 
         // Random ordering of the changeable picture sets. After the shuffle, position k holds the
         // index into sprites and spritesX2 of the picture used for changeable ID k+1. For example,
-        // arr1 = {4,0,7,...} makes ID 1 use sprites[4] and ID 2 use sprites[0].
-        int[] arr1 = new int[sprites.Length]; //Создаем  массив [9] перемешанных объектов
+        // pictureOrder = {4,0,7,...} makes ID 1 use sprites[4] and ID 2 use sprites[0].
+        int[] pictureOrder = new int[sprites.Length]; //Создаем  массив [9] перемешанных объектов
         for (i = 0; i < sprites.Length; i++)
         {
-            arr1[i] = i;
+            pictureOrder[i] = i;
         }
         // Each step swaps position i with a random other position and never with itself. This
         // needs at least two sprites, otherwise the retry loop can never pick a different index.
@@ -340,17 +340,17 @@ public class LevelGenerate : MonoBehaviour
             {
                 randomID = Random.Range(0, sprites.Length);
             }
-            int temp = arr1[randomID];
-            arr1[randomID] = arr1[i];
-            arr1[i] = temp;
+            int temp = pictureOrder[randomID];
+            pictureOrder[randomID] = pictureOrder[i];
+            pictureOrder[i] = temp;
         }
 
-        // Row numbers are 1-based here, because the copy blocks below compare arr2 against 1..5.
-        // arr2[k] says which authored row (string1..string5) fills displayed row k+1.
-        int[] arr2 = new int[NumberString]; //Создаем  перемешанные строки
+        // Row numbers are 1-based here, because the copy blocks below compare rowOrder against 1..5.
+        // rowOrder[k] says which authored row (string1..string5) fills displayed row k+1.
+        int[] rowOrder = new int[NumberString]; //Создаем  перемешанные строки
         for (i = 0; i < NumberString; i++)
         {
-            arr2[i] = i + 1;
+            rowOrder[i] = i + 1;
         }
         // Same swap-with-another shuffle as above. NumberString must be at least 2 for the retry
         // loop to finish. The copy blocks also require it to be at most 5, and rows 1 to 3 are
@@ -362,9 +362,9 @@ public class LevelGenerate : MonoBehaviour
             {
                 randomNum = Random.Range(0, NumberString);
             }
-            int temp = arr2[randomNum];
-            arr2[randomNum] = arr2[i];
-            arr2[i] = temp;
+            int temp = rowOrder[randomNum];
+            rowOrder[randomNum] = rowOrder[i];
+            rowOrder[i] = temp;
         }
 
         // Lookup table indexed by the IDs stored in the row arrays. Slot 0 is NonSprite (empty
@@ -382,7 +382,7 @@ public class LevelGenerate : MonoBehaviour
         {
             // Only the first NumberChange shuffled indexes are used, so each level shows a random
             // subset of the picture sets. NumberChange must not exceed sprites.Length.
-            num = arr1[i];
+            num = pictureOrder[i];
             SpriteComponent = sprites[num]; // Присваиваем массиву изменяемых объектов необходимые значения
             arrSprites[i + 1] = SpriteComponent;
             arrSpritesStory[i + 1] = SpriteComponent;
@@ -569,11 +569,11 @@ public class LevelGenerate : MonoBehaviour
         int[] string5SNew = new int[5];
 
         #region Перемешка объектов на картинках
-        // Copies the authored row picked by arr2[0] into displayed row 1: picture IDs, flip-card
+        // Copies the authored row picked by rowOrder[0] into displayed row 1: picture IDs, flip-card
         // IDs, text IDs and its multiplier layout all move together, so a row keeps its own marks
         // and numbers wherever it lands. The following blocks do the same for displayed rows 2 to
         // 5.
-        if (arr2[0] == 1)
+        if (rowOrder[0] == 1)
         {
             for (i = 0; i < string1.Length; i++)
             {
@@ -589,7 +589,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[0].isImageX2[m] = mult[0].isImageX2[m];
             }
         }
-        else if (arr2[0] == 2)
+        else if (rowOrder[0] == 2)
         {
             for (i = 0; i < string2.Length; i++)
             {
@@ -603,7 +603,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[0].isImageX2[m] = mult[1].isImageX2[m];
             }
         }
-        else if (arr2[0] == 3)
+        else if (rowOrder[0] == 3)
         {
             for (i = 0; i < string3.Length; i++)
             {
@@ -617,7 +617,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[0].isImageX2[m] = mult[2].isImageX2[m];
             }
         }
-        else if (arr2[0] == 4)
+        else if (rowOrder[0] == 4)
         {
             for (i = 0; i < string4.Length; i++)
             {
@@ -631,7 +631,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[0].isImageX2[m] = mult[3].isImageX2[m];
             }
         }
-        else if (arr2[0] == 5)
+        else if (rowOrder[0] == 5)
         {
             for (i = 0; i < string5.Length; i++)
             {
@@ -645,7 +645,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[0].isImageX2[m] = mult[4].isImageX2[m];
             }
         }
-        if (arr2[1] == 1)
+        if (rowOrder[1] == 1)
         {
             for (i = 0; i < string1.Length; i++)
             {
@@ -659,7 +659,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[1].isImageX2[m] = mult[0].isImageX2[m];
             }
         }
-        else if (arr2[1] == 2)
+        else if (rowOrder[1] == 2)
         {
             for (i = 0; i < string2.Length; i++)
             {
@@ -673,7 +673,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[1].isImageX2[m] = mult[1].isImageX2[m];
             }
         }
-        else if (arr2[1] == 3)
+        else if (rowOrder[1] == 3)
         {
             for (i = 0; i < string3.Length; i++)
             {
@@ -687,7 +687,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[1].isImageX2[m] = mult[2].isImageX2[m];
             }
         }
-        else if (arr2[1] == 4)
+        else if (rowOrder[1] == 4)
         {
             for (i = 0; i < string4.Length; i++)
             {
@@ -701,7 +701,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[1].isImageX2[m] = mult[3].isImageX2[m];
             }
         }
-        else if (arr2[1] == 5)
+        else if (rowOrder[1] == 5)
         {
             for (i = 0; i < string5.Length; i++)
             {
@@ -715,7 +715,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[1].isImageX2[m] = mult[4].isImageX2[m];
             }
         }
-        if (arr2[2] == 1)
+        if (rowOrder[2] == 1)
         {
             for (i = 0; i < string1.Length; i++)
             {
@@ -729,7 +729,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[2].isImageX2[m] = mult[0].isImageX2[m];
             }
         }
-        else if (arr2[2] == 2)
+        else if (rowOrder[2] == 2)
         {
             for (i = 0; i < string2.Length; i++)
             {
@@ -743,7 +743,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[2].isImageX2[m] = mult[1].isImageX2[m];
             }
         }
-        else if (arr2[2] == 3)
+        else if (rowOrder[2] == 3)
         {
             for (i = 0; i < string3.Length; i++)
             {
@@ -757,7 +757,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[2].isImageX2[m] = mult[2].isImageX2[m];
             }
         }
-        else if (arr2[2] == 4)
+        else if (rowOrder[2] == 4)
         {
             for (i = 0; i < string4.Length; i++)
             {
@@ -771,7 +771,7 @@ public class LevelGenerate : MonoBehaviour
                 multL[2].isImageX2[m] = mult[3].isImageX2[m];
             }
         }
-        else if (arr2[2] == 5)
+        else if (rowOrder[2] == 5)
         {
             for (i = 0; i < string5.Length; i++)
             {
@@ -789,7 +789,7 @@ public class LevelGenerate : MonoBehaviour
         // zero, and their multL entries keep whatever they held before.
         if (4 <= NumberString)
         {
-            if (arr2[3] == 1)
+            if (rowOrder[3] == 1)
             {
                 for (i = 0; i < string1.Length; i++)
                 {
@@ -803,7 +803,7 @@ public class LevelGenerate : MonoBehaviour
                     multL[3].isImageX2[m] = mult[0].isImageX2[m];
                 }
             }
-            else if (arr2[3] == 2)
+            else if (rowOrder[3] == 2)
             {
                 for (i = 0; i < string2.Length; i++)
                 {
@@ -817,7 +817,7 @@ public class LevelGenerate : MonoBehaviour
                     multL[3].isImageX2[m] = mult[1].isImageX2[m];
                 }
             }
-            else if (arr2[3] == 3)
+            else if (rowOrder[3] == 3)
             {
                 for (i = 0; i < string3.Length; i++)
                 {
@@ -831,7 +831,7 @@ public class LevelGenerate : MonoBehaviour
                     multL[3].isImageX2[m] = mult[2].isImageX2[m];
                 }
             }
-            else if (arr2[3] == 4)
+            else if (rowOrder[3] == 4)
             {
                 for (i = 0; i < string4.Length; i++)
                 {
@@ -845,7 +845,7 @@ public class LevelGenerate : MonoBehaviour
                     multL[3].isImageX2[m] = mult[3].isImageX2[m];
                 }
             }
-            else if (arr2[3] == 5)
+            else if (rowOrder[3] == 5)
             {
                 for (i = 0; i < string5.Length; i++)
                 {
@@ -862,7 +862,7 @@ public class LevelGenerate : MonoBehaviour
         }
         if (NumberString == 5)
         {
-            if (arr2[4] == 1)
+            if (rowOrder[4] == 1)
             {
                 for (i = 0; i < string1.Length; i++)
                 {
@@ -876,7 +876,7 @@ public class LevelGenerate : MonoBehaviour
                     multL[4].isImageX2[m] = mult[0].isImageX2[m];
                 }
             }
-            else if (arr2[4] == 2)
+            else if (rowOrder[4] == 2)
             {
                 for (i = 0; i < string2.Length; i++)
                 {
@@ -890,7 +890,7 @@ public class LevelGenerate : MonoBehaviour
                     multL[4].isImageX2[m] = mult[1].isImageX2[m];
                 }
             }
-            else if (arr2[4] == 3)
+            else if (rowOrder[4] == 3)
             {
                 for (i = 0; i < string3.Length; i++)
                 {
@@ -904,7 +904,7 @@ public class LevelGenerate : MonoBehaviour
                     multL[4].isImageX2[m] = mult[2].isImageX2[m];
                 }
             }
-            else if (arr2[4] == 4)
+            else if (rowOrder[4] == 4)
             {
                 for (i = 0; i < string4.Length; i++)
                 {
@@ -918,7 +918,7 @@ public class LevelGenerate : MonoBehaviour
                     multL[4].isImageX2[m] = mult[3].isImageX2[m];
                 }
             }
-            else if (arr2[4] == 5)
+            else if (rowOrder[4] == 5)
             {
                 for (i = 0; i < string5.Length; i++)
                 {
