@@ -95,8 +95,8 @@ public class Game2P : MonoBehaviour {
         {
             if (InterAd2P != null) InterAd2P.Destroy();
             InterAd2P = new InterstitialAd(Inter2PId);
-            AdRequest request2 = new AdRequest.Builder().Build();
-            InterAd2P.LoadAd(request2);
+            AdRequest request = new AdRequest.Builder().Build();
+            InterAd2P.LoadAd(request);
 
             yield return new WaitForSeconds(5.3f);
             if (InterAd2P.IsLoaded())

@@ -527,8 +527,8 @@ public class LevelKeyboardControl : MonoBehaviour
     {
         if (InterAd != null) InterAd.Destroy();
         InterAd = new InterstitialAd(InterId);
-        AdRequest request1 = new AdRequest.Builder().Build();
-        InterAd.LoadAd(request1);
+        AdRequest request = new AdRequest.Builder().Build();
+        InterAd.LoadAd(request);
         yield return new WaitForSeconds(9.8f);
         if (isRewind == false)
         {
@@ -551,8 +551,8 @@ public class LevelKeyboardControl : MonoBehaviour
     {
         if (InterAd != null) InterAd.Destroy();
         InterAd = new InterstitialAd(InterId);
-        AdRequest request1 = new AdRequest.Builder().Build();
-        InterAd.LoadAd(request1);
+        AdRequest request = new AdRequest.Builder().Build();
+        InterAd.LoadAd(request);
         // Keeps the likes left at the win, since Likes is counted down to zero below.
         LikesSaveWin = Likes;
         // First clear: followers earned are Likes / FollowerMultiply, e.g. 450 likes with

@@ -23,10 +23,10 @@ public class RewindControl : MonoBehaviour
 
     public void RequestVideo()
     {
-        AdRequest request1 = new AdRequest.Builder().AddTestDevice("SIMULATOR")
+        AdRequest request = new AdRequest.Builder().AddTestDevice("SIMULATOR")
             .AddTestDevice("TEST_DEVICE_ID")
             .Build();
-        VideoRewind.LoadAd(request1, AdId);
+        VideoRewind.LoadAd(request, AdId);
     }
 
     public void ShowVideo()
@@ -44,10 +44,9 @@ public class RewindControl : MonoBehaviour
     /// Only a reward of type "Rewind" restarts the level; the next video is requested straight away
     /// for a later retry.
     /// </summary>
-    public void HandleRewardBasedVideoRewarded2(object sender, Reward args2)
+    public void HandleRewardBasedVideoRewarded2(object sender, Reward args)
     {
-        string onReward2 = args2.Type;
-        if (onReward2 == "Rewind")
+        if (args.Type == "Rewind")
         {
             LikesPanel.GetComponent<LevelKeyboardControl>().RewindKeyBoard();
             RequestVideo();
